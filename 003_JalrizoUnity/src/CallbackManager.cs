@@ -65,7 +65,8 @@ namespace Jalrizo.Unity
 
         /// <summary>
         /// Tries each Action type in turn. Action&lt;IResponse&gt; comes last because it is the
-        /// broadest form, and Action&lt;T&gt; is not variant across these checks.
+        /// broadest form; being contravariant, it also matches each narrower check, so each check
+        /// needs the response to be of its type too.
         /// </summary>
         private static void CallCallback(Object callback, IResponse response)
         {
@@ -115,10 +116,8 @@ namespace Jalrizo.Unity
         private static bool TryCallCallback<T>(Object callback, IResponse response)
              where T : IResponse
         {
-            // The cast in the next call throws when the response type does not implement T, for
-            // example when a handler is registered under the wrong reply path.
             var result = callback as Action<T>;
-            if (result != null)
+            if (result != null && response is T)
             {
                 result((T)response);
                 return true;

@@ -1,4 +1,4 @@
-using Jalrizo.Unity.MiniJSON;
+using Jalrizo.MiniJSON;
 using System;
 using System.Collections.Generic;
 

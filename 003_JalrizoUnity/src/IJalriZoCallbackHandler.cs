@@ -1,4 +1,4 @@
-using Jalrizo.Unity.MiniJSON;
+using Jalrizo.MiniJSON;
 
 namespace Jalrizo.Unity
 {

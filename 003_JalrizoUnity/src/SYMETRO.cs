@@ -170,7 +170,7 @@ namespace Jalrizo.Unity
 		/// </summary>
 		/// <param name="parameters">Parameters.</param>
 		/// <param name="callback">Callback for log process.</param>
-		public static void LogEvent(IDictionary<String, Object> parameters, Action<IEventResponse> callback = null)
+		public static void LogEvent(IDictionary<String, object> parameters, Action<IEventResponse> callback = null)
 		{
 			// An empty dictionary is rejected as well as null, although the message mentions only
 			// null.
@@ -257,6 +257,16 @@ namespace Jalrizo.Unity
 		public static void LineSharePhoto(string image)
 		{
 			JalriZoImpl.LineSharePhoto (image);
+		}
+
+		/// <summary>
+		/// Share the content: link, photo, video or media.
+		/// </summary>
+		/// <param name="content">Content.</param>
+		/// <param name="callback">Callback.</param>
+		public static void Share(ShareContent content, Action<IResponse> callback=null)
+		{
+			JalriZoImpl.Share (content, callback);
 		}
 
 		/// <summary>

@@ -1,4 +1,4 @@
-using SYMETRO = Jalrizo.Unity.JalriZo;
+using SYMETRO = Jalrizo.Unity.SYMETRO;
 
 namespace Jalrizo.Unity
 {

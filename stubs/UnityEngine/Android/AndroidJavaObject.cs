@@ -1,0 +1,95 @@
+// Stand-in for UnityEngine.AndroidJavaObject, AndroidJavaClass, AndroidJavaRunnable and
+// AndroidJavaException (Android device stand-in, see README.md): calls reach the fake Java
+// classes of JavaDevice.
+using System;
+
+namespace UnityEngine
+{
+    public delegate void AndroidJavaRunnable();
+
+    public sealed class AndroidJavaException : Exception
+    {
+        readonly string javaStackTrace;
+
+        internal AndroidJavaException(string message, string javaStackTrace) : base(message)
+        {
+            this.javaStackTrace = javaStackTrace;
+        }
+
+        public override string StackTrace => javaStackTrace + base.StackTrace;
+    }
+
+    public class AndroidJavaObject : IDisposable
+    {
+        internal object javaObject;
+        internal Type javaClass;
+
+        public AndroidJavaObject(string className, params object[] args)
+        {
+            javaClass = JavaDevice.FindClass(className);
+            javaObject = JavaDevice.New(javaClass, args);
+        }
+
+        internal AndroidJavaObject(object javaObject)
+        {
+            this.javaObject = javaObject;
+            javaClass = javaObject.GetType();
+        }
+
+        internal AndroidJavaObject()
+        {
+        }
+
+        public void Call(string methodName, params object[] args)
+        {
+            JavaDevice.Invoke(javaClass, javaObject, methodName, args);
+        }
+
+        public ReturnType Call<ReturnType>(string methodName, params object[] args)
+        {
+            return JavaDevice.Result<ReturnType>(JavaDevice.Invoke(javaClass, javaObject, methodName, args));
+        }
+
+        public void CallStatic(string methodName, params object[] args)
+        {
+            JavaDevice.Invoke(javaClass, null, methodName, args);
+        }
+
+        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
+        {
+            return JavaDevice.Result<ReturnType>(JavaDevice.Invoke(javaClass, null, methodName, args));
+        }
+
+        public FieldType Get<FieldType>(string fieldName)
+        {
+            return JavaDevice.Result<FieldType>(JavaDevice.GetField(javaClass, javaObject, fieldName));
+        }
+
+        public void Set<FieldType>(string fieldName, FieldType val)
+        {
+            JavaDevice.SetField(javaClass, javaObject, fieldName, val);
+        }
+
+        public FieldType GetStatic<FieldType>(string fieldName)
+        {
+            return JavaDevice.Result<FieldType>(JavaDevice.GetField(javaClass, null, fieldName));
+        }
+
+        public void SetStatic<FieldType>(string fieldName, FieldType val)
+        {
+            JavaDevice.SetField(javaClass, null, fieldName, val);
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className)
+        {
+            javaClass = JavaDevice.FindClass(className);
+        }
+    }
+}

@@ -1,0 +1,89 @@
+// Stand-in for UnityEngine.Transform (Unity engine stand-in, see README.md): parent, children
+// and positions; a world position is the parent's plus the local one (no rotation or scale).
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Transform : Component, IEnumerable
+    {
+        readonly List<Transform> children = new List<Transform>();
+        Transform parentTransform;
+
+        public Vector3 localPosition { get; set; }
+
+        public Vector3 localScale { get; set; } = Vector3.one;
+
+        public Transform parent
+        {
+            get { return parentTransform; }
+            set { SetParent(value); }
+        }
+
+        public Transform root => parentTransform == null ? this : parentTransform.root;
+
+        public int childCount => children.Count;
+
+        public Vector3 position
+        {
+            get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
+            set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
+        }
+
+        public void SetParent(Transform newParent, bool worldPositionStays = true)
+        {
+            var world = position;
+            parentTransform?.children.Remove(this);
+            parentTransform = newParent;
+            newParent?.children.Add(this);
+            if (worldPositionStays)
+            {
+                position = world;
+            }
+        }
+
+        public Transform GetChild(int index)
+        {
+            return children[index];
+        }
+
+        public int GetSiblingIndex()
+        {
+            return parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
+        }
+
+        public void SetSiblingIndex(int index)
+        {
+            if (parentTransform != null)
+            {
+                parentTransform.children.Remove(this);
+                parentTransform.children.Insert(System.Math.Min(index, parentTransform.children.Count), this);
+            }
+        }
+
+        public void SetAsLastSibling()
+        {
+            SetSiblingIndex(int.MaxValue);
+        }
+
+        /// <summary>Finds a child by name, or by a path of names separated by '/'.</summary>
+        public Transform Find(string path)
+        {
+            Transform current = this;
+            foreach (var part in path.Split('/'))
+            {
+                current = current.children.Find(child => child.gameObject.name == part);
+                if (current == null)
+                {
+                    return null;
+                }
+            }
+            return current;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return children.ToArray().GetEnumerator();
+        }
+    }
+}
