@@ -18,6 +18,18 @@ namespace Example
             SYMETRO.LogEvent(SetRoleEvent.Create("server1", "uid_player1", "Hero", "game-uid-1", "role1"),
                 reply => Console.WriteLine("Event logged: status " + reply.status + ", " + reply.message));
             Host.Run(2);
+
+            // The same SDK on the iOS device stand-in, whose native side lists what it was called with.
+            Host.Reset();
+            Application.platform = RuntimePlatform.IPhonePlayer;
+            SYMETRO.Init("example-game", "example-secret");
+            SYMETRO.Login("login_bg.png", reply => Console.WriteLine("Logged in on iOS as " + reply.uid), "player2", "password");
+            Console.WriteLine("HasPurchaseCache: " + SYMETRO.HasPurchaseCache());
+            Host.Run(2);
+            foreach (var call in IOSDevice.Calls)
+            {
+                Console.WriteLine("iOS native call: " + string.Join(" | ", call));
+            }
         }
     }
 }
