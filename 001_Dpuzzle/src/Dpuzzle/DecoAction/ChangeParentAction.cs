@@ -1,0 +1,4 @@
+namespace Dpuzzle.DecoAction {
+	public class ChangeParentAction {
+	}
+}

@@ -1,0 +1,7 @@
+namespace Dpuzzle.InGame
+{
+    public class BubbleChara : BubbleObject
+    {
+        public int CharaId { get; set; }
+    }
+}

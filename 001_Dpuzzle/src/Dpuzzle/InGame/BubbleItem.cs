@@ -1,0 +1,7 @@
+namespace Dpuzzle.InGame
+{
+    public class BubbleItem : BubbleObject
+    {
+        public int ItemId { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace Dpuzzle.Skill
+{
+    public class ExtendComboExpireTimeAction : Action
+    {
+        public ExtendComboExpireTimeAction(List<string> args, int skillLevel) : base(args, skillLevel)
+        {
+        }
+
+        public override void Play(IAction player) => player.ExtendComboExpireTime(this);
+    }
+}
