@@ -58,7 +58,7 @@ namespace Tests.Dpuzzle
 
             var effect = Read(Note.EventType.ParticleEffect);
             effect.DecodeAction(sequence, 4);
-            Assert.Equal("effect/skill", ((ParticleEffectAction)effect.Action).EffectAssetPath);
+            Assert.Equal("effect/skill", effect.Action.EffectAssetPath);
             Assert.Equal(4, effect.Action.SkillLevel);
         }
 

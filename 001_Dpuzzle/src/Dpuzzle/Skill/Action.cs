@@ -7,15 +7,18 @@ namespace Dpuzzle.Skill
     /// </summary>
     public abstract class Action
     {
-        protected Action(List<string> args, int skillLevel = 0)
+        protected Action(List<string> args, int skillLevel = 0, string effectAssetPath = null)
         {
             Args = args;
             SkillLevel = skillLevel;
+            EffectAssetPath = effectAssetPath;
         }
 
         public List<string> Args { get; }
 
         public int SkillLevel { get; }
+
+        public string EffectAssetPath { get; }
 
         public abstract void Play(IAction player);
     }

@@ -4,12 +4,9 @@ namespace Dpuzzle.Skill
 {
     public class AttachEffectSelectedAction : Action
     {
-        public AttachEffectSelectedAction(List<string> args, string effectAssetPath, int skillLevel) : base(args, skillLevel)
+        public AttachEffectSelectedAction(List<string> args, string effectAssetPath, int skillLevel) : base(args, skillLevel, effectAssetPath)
         {
-            EffectAssetPath = effectAssetPath;
         }
-
-        public string EffectAssetPath { get; }
 
         public override void Play(IAction player) => player.AttachEffectSelected(this);
     }

@@ -4,12 +4,9 @@ namespace Dpuzzle.Skill
 {
     public class ParticleEffectAction : Action
     {
-        public ParticleEffectAction(List<string> args, string effectAssetPath, int skillLevel) : base(args, skillLevel)
+        public ParticleEffectAction(List<string> args, string effectAssetPath, int skillLevel) : base(args, skillLevel, effectAssetPath)
         {
-            EffectAssetPath = effectAssetPath;
         }
-
-        public string EffectAssetPath { get; }
 
         public override void Play(IAction player) => player.ParticleEffect(this);
     }
