@@ -32,6 +32,8 @@ namespace UnityEngine
 
         public static string streamingAssetsPath => dataPath + "/StreamingAssets";
 
+        public static string temporaryCachePath => Path.Combine(AppContext.BaseDirectory, "Cache");
+
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
             logMessageReceived?.Invoke(condition, stackTrace, type);
