@@ -32,6 +32,8 @@ namespace Brarovik
         {
             base.Awake();
             impl = new NetworkAssetBundleLoaderImpl();
+            // Kept across scene loads with its base URL, manifest and loaded bundles.
+            DontDestroyOnLoad(gameObject);
         }
 
         public override string GetAssetBaseUrl()
