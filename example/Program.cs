@@ -1,6 +1,9 @@
 // The start: does the host's part of Unity (see README.md). It builds what a scene would hold,
 // runs frames, and prints what the parts show.
 using System;
+using System.Text.Json.Nodes;
+using System.Threading;
+using Dpuzzle.Net;
 using Jalrizo.Unity;
 using UnityEngine;
 
@@ -18,6 +21,24 @@ namespace Example
             SYMETRO.LogEvent(SetRoleEvent.Create("server1", "uid_player1", "Hero", "game-uid-1", "role1"),
                 reply => Console.WriteLine("Event logged: status " + reply.status + ", " + reply.message));
             Host.Run(2);
+
+            // A server call: the game's friend list from the game server stand-in on loopback.
+            using (var server = new Stubs.GameServer())
+            {
+                server.Friends.Add(new JsonObject { ["Name"] = "Mika" });
+                server.Friends.Add(new JsonObject { ["Name"] = "Ren" });
+                NetworkManager.I.serverUrl = server.Url;
+                bool done = false;
+                var friendList = new FriendListApi();
+                friendList.onSuccess = res => Console.WriteLine("Friend list from " + server.Url + ": " + res.Friends.Length + " friends");
+                friendList.onComplete = () => done = true;
+                NetworkManager.I.Request(friendList);
+                while (!done)
+                {
+                    Host.Step();
+                    Thread.Sleep(5);
+                }
+            }
         }
     }
 }

@@ -1,0 +1,11 @@
+namespace Dpuzzle.Net
+{
+    public class DailyRankingReward
+    {
+        public int RequireBorder
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class EventGroupRankingRequest : Brarovik.Net.Model
+    {
+    }
+}

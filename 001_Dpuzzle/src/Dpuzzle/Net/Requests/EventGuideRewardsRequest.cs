@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class EventGuideRewardsRequest : Brarovik.Net.Model
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class EventJoinGroupRequest : Brarovik.Net.Model
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class FriendListRequest : Brarovik.Net.Model
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class FriendRequestCancelRequest : Brarovik.Net.Model
+    {
+    }
+}

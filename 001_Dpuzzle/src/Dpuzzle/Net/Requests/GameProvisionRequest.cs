@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class GameProvisionRequest : Brarovik.Net.Model
+    {
+    }
+}

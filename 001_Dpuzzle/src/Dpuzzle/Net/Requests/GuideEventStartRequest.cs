@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class GuideEventStartRequest : Brarovik.Net.Model
+    {
+    }
+}

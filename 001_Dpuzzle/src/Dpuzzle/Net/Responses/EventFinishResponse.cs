@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class EventFinishResponse : Brarovik.Net.Model
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class EventGroupRankingResponse : Brarovik.Net.Model
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class EventPrepareResponse : Brarovik.Net.Model
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class EventStartResponse : Brarovik.Net.Model
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class EventTopRankingResponse : Brarovik.Net.Model
+    {
+    }
+}

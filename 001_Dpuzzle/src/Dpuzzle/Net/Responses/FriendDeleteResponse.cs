@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class FriendDeleteResponse : Brarovik.Net.Model
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class FriendRequestConfirmByCodeResponse : Brarovik.Net.Model
+    {
+    }
+}

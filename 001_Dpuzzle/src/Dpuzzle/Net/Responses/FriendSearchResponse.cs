@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class FriendSearchResponse : Brarovik.Net.Model
+    {
+    }
+}

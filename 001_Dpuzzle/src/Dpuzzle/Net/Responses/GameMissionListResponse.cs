@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class GameMissionListResponse : Brarovik.Net.Model
+    {
+    }
+}

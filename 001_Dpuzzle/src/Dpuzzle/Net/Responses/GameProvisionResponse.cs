@@ -1,0 +1,6 @@
+namespace Dpuzzle.Net
+{
+    public class GameProvisionResponse : Brarovik.Net.Model
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Dpuzzle.Net
+{
+    public class User
+    {
+        public int Coin
+        {
+            get;
+            set;
+        }
+    }
+}
