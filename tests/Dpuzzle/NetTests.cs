@@ -52,6 +52,18 @@ namespace Tests.Dpuzzle
             }
         }
 
+        // Two items at the given price for chara 7 (level 2) at building 3.
+        CharaQuestFinishOrderApi Order(int price)
+        {
+            server.UserCharas[7] = new JsonObject { ["Id"] = 7, ["CharaId"] = 30, ["Level"] = 2 };
+            server.BuildingPrices[3] = price;
+            var order = new CharaQuestFinishOrderApi();
+            order.Param.UserCharaId = 7;
+            order.Param.BuildingId = 3;
+            order.Param.BuyCount = 2;
+            return order;
+        }
+
         [Fact]
         public void ApisReachTheServerAndTheirCallbacks()
         {
@@ -63,12 +75,7 @@ namespace Tests.Dpuzzle
             Assert.Equal(new[] { "before", "friends 2, campaigns 0", "complete" }, calls);
 
             calls.Clear();
-            server.UserCharas[7] = new JsonObject { ["Id"] = 7, ["CharaId"] = 30, ["Level"] = 2 };
-            server.BuildingPrices[3] = 120;
-            var order = new CharaQuestFinishOrderApi();
-            order.Param.UserCharaId = 7;
-            order.Param.BuildingId = 3;
-            order.Param.BuyCount = 2;
+            var order = Order(120);
             CharaQuestFinishOrderResponse reply = null;
             order.onSuccess = res => reply = res;
             Send(order);
@@ -81,12 +88,7 @@ namespace Tests.Dpuzzle
         [Fact]
         public void AFailedCallLogsUnlessIgnoredAndStillCompletes()
         {
-            server.UserCharas[7] = new JsonObject { ["Id"] = 7, ["CharaId"] = 30, ["Level"] = 2 };
-            server.BuildingPrices[3] = 600;
-            var order = new CharaQuestFinishOrderApi();
-            order.Param.UserCharaId = 7;
-            order.Param.BuildingId = 3;
-            order.Param.BuyCount = 2;
+            var order = Order(600);
             order.onSuccess = res => calls.Add("success");
             Send(order);
             Assert.Equal(new[] { "before", "complete" }, calls);
