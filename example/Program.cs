@@ -1,6 +1,9 @@
 // The start: does the host's part of Unity (see README.md). It builds what a scene would hold,
 // runs frames, and prints what the parts show.
 using System;
+using System.Text.Json.Nodes;
+using System.Threading;
+using Dpuzzle.Net;
 using Jalrizo.Unity;
 using UnityEngine;
 
@@ -29,6 +32,24 @@ namespace Example
             foreach (var call in IOSDevice.Calls)
             {
                 Console.WriteLine("iOS native call: " + string.Join(" | ", call));
+            }
+
+            // A server call: the game's friend list from the game server stand-in on loopback.
+            using (var server = new Stubs.GameServer())
+            {
+                server.Friends.Add(new JsonObject { ["Name"] = "Mika" });
+                server.Friends.Add(new JsonObject { ["Name"] = "Ren" });
+                NetworkManager.I.serverUrl = server.Url;
+                bool done = false;
+                var friendList = new FriendListApi();
+                friendList.onSuccess = res => Console.WriteLine("Friend list from " + server.Url + ": " + res.Friends.Length + " friends");
+                friendList.onComplete = () => done = true;
+                NetworkManager.I.Request(friendList);
+                while (!done)
+                {
+                    Host.Step();
+                    Thread.Sleep(5);
+                }
             }
         }
     }
