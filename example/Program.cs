@@ -18,6 +18,9 @@ namespace Example
             SYMETRO.LogEvent(SetRoleEvent.Create("server1", "uid_player1", "Hero", "game-uid-1", "role1"),
                 reply => Console.WriteLine("Event logged: status " + reply.status + ", " + reply.message));
             Host.Run(2);
+
+            // The framework's logger, through its default handler to the engine's console.
+            Brarovik.Logging.Log.Info("Framework log: {0} frames run", Time.frameCount);
         }
     }
 }

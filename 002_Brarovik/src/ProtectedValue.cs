@@ -548,7 +548,7 @@ namespace Brarovik
                 {
                     do
                     {
-                        ResetEntity(out var l1, out var l2);
+                        ResetEntity(out int l1, out int l2);
                         _entity.i3 = (_entity.i0 = _entity.i0 + l1)
                                    ^ (_entity.i1 = _entity.i1 + l2)
                                    ^ (_entity.i2 = _entity.i2 - (l1 + l2));
@@ -562,7 +562,7 @@ namespace Brarovik
                 {
                     do
                     {
-                        ResetEntity(out var l1, out var l2);
+                        ResetEntity(out long l1, out long l2);
                         _entity.l3 = (_entity.l0 = _entity.l0 + l1)
                                    ^ (_entity.l1 = _entity.l1 + l2)
                                    ^ (_entity.l2 = _entity.l2 - (l1 + l2));

@@ -38,6 +38,14 @@ namespace UnityEngine
 
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
 
+        public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
+
+        public static Vector3 Normalize(Vector3 value)
+        {
+            float length = (float)System.Math.Sqrt(value.sqrMagnitude);
+            return length > 1e-5f ? value / length : zero;
+        }
+
         public override bool Equals(object other) => other is Vector3 v && x == v.x && y == v.y && z == v.z;
 
         public override int GetHashCode() => (x, y, z).GetHashCode();

@@ -412,18 +412,21 @@ namespace Brarovik.Logging
         [System.Diagnostics.Conditional("BRAROVIK_LOG_PARAM")]
         public static void AddParam(string key, object obj)
         {
+            s_Root.AddParam(key, obj);
         }
 
         [System.Diagnostics.Conditional("BRAROVIK_LOG")]
         [System.Diagnostics.Conditional("BRAROVIK_LOG_PARAM")]
         public static void AddParamOnce(string key, object obj)
         {
+            s_Root.AddParamOnce(key, obj);
         }
 
         [System.Diagnostics.Conditional("BRAROVIK_LOG")]
         [System.Diagnostics.Conditional("BRAROVIK_LOG_PARAM")]
         public static void RemoveParam(string key)
         {
+            s_Root.RemoveParam(key);
         }
 
         /// <summary>

@@ -63,18 +63,22 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_PARAM")]
         public void AddParam(string key, object obj)
         {
+            m_Params[key] = obj;
         }
 
         [Conditional("BRAROVIK_LOG")]
         [Conditional("BRAROVIK_LOG_PARAM")]
         public void AddParamOnce(string key, object obj)
         {
+            m_TempParams[key] = obj;
         }
 
         [Conditional("BRAROVIK_LOG")]
         [Conditional("BRAROVIK_LOG_PARAM")]
         public void RemoveParam(string key)
         {
+            m_Params.Remove(key);
+            m_TempParams.Remove(key);
         }
     }
 }

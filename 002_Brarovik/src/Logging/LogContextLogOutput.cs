@@ -20,6 +20,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Fatal(string fmt)
         {
+            ProcessLog(LogLevel.Fatal, new LogArgs { Format = fmt });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -32,6 +33,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Fatal<T0>(string fmt, T0 arg0)
         {
+            ProcessLog(LogLevel.Fatal, new LogArgs<T0> { Format = fmt, Arg0 = arg0 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -44,6 +46,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Fatal<T0, T1>(string fmt, T0 arg0, T1 arg1)
         {
+            ProcessLog(LogLevel.Fatal, new LogArgs<T0, T1> { Format = fmt, Arg0 = arg0, Arg1 = arg1 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -56,6 +59,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Fatal<T0, T1, T2>(string fmt, T0 arg0, T1 arg1, T2 arg2)
         {
+            ProcessLog(LogLevel.Fatal, new LogArgs<T0, T1, T2> { Format = fmt, Arg0 = arg0, Arg1 = arg1, Arg2 = arg2 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -68,6 +72,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Fatal<T0, T1, T2>(string fmt, T0 arg0, T1 arg1, T2 arg2, params object[] trail)
         {
+            ProcessLog(LogLevel.Fatal, new LogArgs<T0, T1, T2> { Format = fmt, Arg0 = arg0, Arg1 = arg1, Arg2 = arg2, Trail = trail });
         }
 
 
@@ -84,6 +89,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Error(string fmt)
         {
+            ProcessLog(LogLevel.Error, new LogArgs { Format = fmt });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -95,6 +101,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Error<T0>(string fmt, T0 arg0)
         {
+            ProcessLog(LogLevel.Error, new LogArgs<T0> { Format = fmt, Arg0 = arg0 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -106,6 +113,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Error<T0, T1>(string fmt, T0 arg0, T1 arg1)
         {
+            ProcessLog(LogLevel.Error, new LogArgs<T0, T1> { Format = fmt, Arg0 = arg0, Arg1 = arg1 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -117,6 +125,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Error<T0, T1, T2>(string fmt, T0 arg0, T1 arg1, T2 arg2)
         {
+            ProcessLog(LogLevel.Error, new LogArgs<T0, T1, T2> { Format = fmt, Arg0 = arg0, Arg1 = arg1, Arg2 = arg2 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -128,6 +137,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Error<T0, T1, T2>(string fmt, T0 arg0, T1 arg1, T2 arg2, params object[] trail)
         {
+            ProcessLog(LogLevel.Error, new LogArgs<T0, T1, T2> { Format = fmt, Arg0 = arg0, Arg1 = arg1, Arg2 = arg2, Trail = trail });
         }
 
 
@@ -139,6 +149,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Warning(string fmt)
         {
+            ProcessLog(LogLevel.Warning, new LogArgs { Format = fmt });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -149,6 +160,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Warning<T0>(string fmt, T0 arg0)
         {
+            ProcessLog(LogLevel.Warning, new LogArgs<T0> { Format = fmt, Arg0 = arg0 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -159,6 +171,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Warning<T0, T1>(string fmt, T0 arg0, T1 arg1)
         {
+            ProcessLog(LogLevel.Warning, new LogArgs<T0, T1> { Format = fmt, Arg0 = arg0, Arg1 = arg1 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -169,6 +182,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Warning<T0, T1, T2>(string fmt, T0 arg0, T1 arg1, T2 arg2)
         {
+            ProcessLog(LogLevel.Warning, new LogArgs<T0, T1, T2> { Format = fmt, Arg0 = arg0, Arg1 = arg1, Arg2 = arg2 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -179,6 +193,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Warning<T0, T1, T2>(string fmt, T0 arg0, T1 arg1, T2 arg2, params object[] trail)
         {
+            ProcessLog(LogLevel.Warning, new LogArgs<T0, T1, T2> { Format = fmt, Arg0 = arg0, Arg1 = arg1, Arg2 = arg2, Trail = trail });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -188,6 +203,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Info(string fmt)
         {
+            ProcessLog(LogLevel.Info, new LogArgs { Format = fmt });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -197,6 +213,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Info<T0>(string fmt, T0 arg0)
         {
+            ProcessLog(LogLevel.Info, new LogArgs<T0> { Format = fmt, Arg0 = arg0 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -206,6 +223,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Info<T0, T1>(string fmt, T0 arg0, T1 arg1)
         {
+            ProcessLog(LogLevel.Info, new LogArgs<T0, T1> { Format = fmt, Arg0 = arg0, Arg1 = arg1 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -215,6 +233,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Info<T0, T1, T2>(string fmt, T0 arg0, T1 arg1, T2 arg2)
         {
+            ProcessLog(LogLevel.Info, new LogArgs<T0, T1, T2> { Format = fmt, Arg0 = arg0, Arg1 = arg1, Arg2 = arg2 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -224,6 +243,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Info<T0, T1, T2>(string fmt, T0 arg0, T1 arg1, T2 arg2, params object[] trail)
         {
+            ProcessLog(LogLevel.Info, new LogArgs<T0, T1, T2> { Format = fmt, Arg0 = arg0, Arg1 = arg1, Arg2 = arg2, Trail = trail });
         }
 
 
@@ -233,6 +253,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Debug(string fmt)
         {
+            ProcessLog(LogLevel.Debug, new LogArgs { Format = fmt });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -241,6 +262,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Debug<T0>(string fmt, T0 arg0)
         {
+            ProcessLog(LogLevel.Debug, new LogArgs<T0> { Format = fmt, Arg0 = arg0 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -249,6 +271,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Debug<T0, T1>(string fmt, T0 arg0, T1 arg1)
         {
+            ProcessLog(LogLevel.Debug, new LogArgs<T0, T1> { Format = fmt, Arg0 = arg0, Arg1 = arg1 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -257,6 +280,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Debug<T0, T1, T2>(string fmt, T0 arg0, T1 arg1, T2 arg2)
         {
+            ProcessLog(LogLevel.Debug, new LogArgs<T0, T1, T2> { Format = fmt, Arg0 = arg0, Arg1 = arg1, Arg2 = arg2 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -265,6 +289,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Debug<T0, T1, T2>(string fmt, T0 arg0, T1 arg1, T2 arg2, params object[] trail)
         {
+            ProcessLog(LogLevel.Debug, new LogArgs<T0, T1, T2> { Format = fmt, Arg0 = arg0, Arg1 = arg1, Arg2 = arg2, Trail = trail });
         }
 
 
@@ -277,6 +302,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Trace(string fmt)
         {
+            ProcessLog(LogLevel.Trace, new LogArgs { Format = fmt });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -284,6 +310,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Trace<T0>(string fmt, T0 arg0)
         {
+            ProcessLog(LogLevel.Trace, new LogArgs<T0> { Format = fmt, Arg0 = arg0 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -291,6 +318,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Trace<T0, T1>(string fmt, T0 arg0, T1 arg1)
         {
+            ProcessLog(LogLevel.Trace, new LogArgs<T0, T1> { Format = fmt, Arg0 = arg0, Arg1 = arg1 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -298,6 +326,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Trace<T0, T1, T2>(string fmt, T0 arg0, T1 arg1, T2 arg2)
         {
+            ProcessLog(LogLevel.Trace, new LogArgs<T0, T1, T2> { Format = fmt, Arg0 = arg0, Arg1 = arg1, Arg2 = arg2 });
         }
 
         [Conditional("BRAROVIK_LOG")]
@@ -305,6 +334,7 @@ namespace Brarovik.Logging
         [Conditional("BRAROVIK_LOG_TRACE_OR_HIGHER")]
         public void Trace<T0, T1, T2>(string fmt, T0 arg0, T1 arg1, T2 arg2, params object[] trail)
         {
+            ProcessLog(LogLevel.Trace, new LogArgs<T0, T1, T2> { Format = fmt, Arg0 = arg0, Arg1 = arg1, Arg2 = arg2, Trail = trail });
         }
 
 
@@ -365,6 +395,9 @@ namespace Brarovik.Logging
                     else
                         break;
                 }
+
+                // Once-params of this context and its ancestors last for this one message.
+                for (var c = this; c != null; c = c.m_Parent) c.m_TempParams.Clear();
             }
         }
 
@@ -412,6 +445,8 @@ namespace Brarovik.Logging
                     else
                         break;
                 }
+
+                for (var c = this; c != null; c = c.m_Parent) c.m_TempParams.Clear();
             }
         }
 
@@ -455,6 +490,8 @@ namespace Brarovik.Logging
                     else
                         break;
                 }
+
+                for (var c = this; c != null; c = c.m_Parent) c.m_TempParams.Clear();
             }
         }
 
@@ -498,6 +535,8 @@ namespace Brarovik.Logging
                     else
                         break;
                 }
+
+                for (var c = this; c != null; c = c.m_Parent) c.m_TempParams.Clear();
             }
         }
     }

@@ -1,0 +1,7 @@
+namespace Brarovik.Logging
+{
+    public interface ILogWriter
+    {
+        void Write(LogLevel level, string log);
+    }
+}
