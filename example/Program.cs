@@ -51,6 +51,9 @@ namespace Example
                     Thread.Sleep(5);
                 }
             }
+
+            // The framework's logger, through its default handler to the engine's console.
+            Brarovik.Logging.Log.Info("Framework log: {0} frames run", Time.frameCount);
         }
     }
 }
