@@ -63,11 +63,11 @@ namespace Brarovik.Plugins
                 complete(true);
                 return;
             }
-            var reqObj = (CachedJavaObject)mRuntimePermissionManager.Call<AndroidJavaObject>(mCheckPermission, AndroidUtility.Activity, permission);
+            var reqObj = (CachedJavaObject)mCheckPermission.Call(mRuntimePermissionManager, AndroidUtility.Activity, permission);
             // Assigning replaces any handler set by an earlier check on the shared NativeReceiver.
             // A null result never reaches complete.
             Singleton<NativeReceiver>.I.OnCheckReadPhotoLibraryAction = ((bool? success) => { if (success.HasValue)   { complete(success.Value); } });
-            reqObj.Call(mReqAddListener, new RequestFinishedListener(complete));
+            mReqAddListener.Call(reqObj, new RequestFinishedListener(complete));
 
         }
 
@@ -102,7 +102,7 @@ namespace Brarovik.Plugins
             private void onFinished(AndroidJavaObject request)
             {
                 var jobj = (CachedJavaObject)request;
-                bool result = jobj.Call<bool>(mReqIsGranted);
+                bool result = mReqIsGranted.Call(jobj);
                 PluginCallbackManager.AddCallback(() => mCompleteCallback(result));
             }
         }

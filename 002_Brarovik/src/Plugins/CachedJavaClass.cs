@@ -203,7 +203,7 @@ namespace Brarovik.Plugins {
                 if (name != method.Name) {
                     continue;
                 }
-                javaMethod = method as JavaVoidMethod;
+                javaMethod = method;
                 break;
             }
             if (javaMethod == null) {

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.AndroidJavaObject, AndroidJavaClass, AndroidJavaRunnable and
 // AndroidJavaException (Android device stand-in, see README.md): calls reach the fake Java
-// classes of JavaDevice.
+// classes of JavaDevice. The raw object and class are JavaDevice handles, as AndroidJNI uses them.
 using System;
 
 namespace UnityEngine
@@ -9,7 +9,7 @@ namespace UnityEngine
 
     public sealed class AndroidJavaException : Exception
     {
-        readonly string javaStackTrace;
+        internal readonly string javaStackTrace;
 
         internal AndroidJavaException(string message, string javaStackTrace) : base(message)
         {
@@ -23,6 +23,8 @@ namespace UnityEngine
     {
         internal object javaObject;
         internal Type javaClass;
+        IntPtr rawObject;
+        IntPtr rawClass;
 
         public AndroidJavaObject(string className, params object[] args)
         {
@@ -80,8 +82,41 @@ namespace UnityEngine
             JavaDevice.SetField(javaClass, null, fieldName, val);
         }
 
+        public IntPtr GetRawObject()
+        {
+            if (rawObject == IntPtr.Zero)
+            {
+                rawObject = JavaDevice.NewRef(javaObject);
+            }
+            return rawObject;
+        }
+
+        public IntPtr GetRawClass()
+        {
+            if (rawClass == IntPtr.Zero)
+            {
+                rawClass = JavaDevice.NewRef(JavaDevice.ClassOf(javaClass));
+            }
+            return rawClass;
+        }
+
         public void Dispose()
         {
+        }
+
+        /// <summary>Wraps a JNI local reference and deletes it.</summary>
+        internal static AndroidJavaObject AndroidJavaObjectDeleteLocalRef(IntPtr jobject)
+        {
+            var result = new AndroidJavaObject(JavaDevice.Deref(jobject));
+            JavaDevice.DeleteRef(jobject);
+            return result;
+        }
+
+        internal static AndroidJavaClass AndroidJavaClassDeleteLocalRef(IntPtr jclass)
+        {
+            var result = new AndroidJavaClass(JavaDevice.TypeOf(jclass));
+            JavaDevice.DeleteRef(jclass);
+            return result;
         }
     }
 
@@ -90,6 +125,11 @@ namespace UnityEngine
         public AndroidJavaClass(string className)
         {
             javaClass = JavaDevice.FindClass(className);
+        }
+
+        internal AndroidJavaClass(Type javaClass)
+        {
+            this.javaClass = javaClass;
         }
     }
 }

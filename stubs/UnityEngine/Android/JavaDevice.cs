@@ -8,7 +8,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    internal static class JavaDevice
+    internal static partial class JavaDevice
     {
         internal static Type FindClass(string javaName)
         {
@@ -36,6 +36,11 @@ namespace UnityEngine
             args = Unwrap(args);
             var flags = BindingFlags.Public | (target == null ? BindingFlags.Static : BindingFlags.Instance);
             var method = Pick(javaClass.GetMethods(flags).Where(m => m.Name == name), args) as MethodInfo;
+            if (method == null && target != null && name == "getClass" && args.Length == 0)
+            {
+                // java.lang.Object's, which every Java object has.
+                return ClassOf(target.GetType());
+            }
             if (method == null)
             {
                 throw new AndroidJavaException("java.lang.NoSuchMethodError: " + name, "");
@@ -66,11 +71,16 @@ namespace UnityEngine
         /// <summary>Turns a Java value into the C# type the caller asks for.</summary>
         internal static T Result<T>(object value)
         {
-            if (typeof(AndroidJavaObject).IsAssignableFrom(typeof(T)))
+            return (T)Wrap(value, typeof(T));
+        }
+
+        internal static object Wrap(object value, Type type)
+        {
+            if (typeof(AndroidJavaObject).IsAssignableFrom(type))
             {
-                return value == null ? default(T) : (T)(object)new AndroidJavaObject(value);
+                return value == null ? null : new AndroidJavaObject(value);
             }
-            return (T)Cast(value, typeof(T));
+            return Cast(value, type);
         }
 
         static MemberInfo Member(Type javaClass, object target, string name)
@@ -84,9 +94,10 @@ namespace UnityEngine
             return member;
         }
 
-        static object[] Unwrap(object[] args)
+        /// <summary>Turns C# arguments into Java values: a proxy becomes a Java object of its interface.</summary>
+        internal static object[] Unwrap(object[] args)
         {
-            return (args ?? new object[0]).Select(a => a is AndroidJavaObject o ? o.javaObject : a).ToArray();
+            return (args ?? new object[0]).Select(a => a is AndroidJavaObject o ? o.javaObject : a is AndroidJavaProxy p ? p.JavaSide() : a).ToArray();
         }
 
         static MethodBase Pick(System.Collections.Generic.IEnumerable<MethodBase> candidates, object[] args)

@@ -28,7 +28,7 @@ namespace Brarovik.Plugins.CachedJava
             System.IntPtr ptr = AndroidJNI.CallObjectMethod(objPtr, FieldPtr, javaArgsArray);
             // A zero pointer means Java returned null, so null is returned without calling the
             // helper.
-            return ((ptr != System.IntPtr.Zero) ? JavaUtility.ClassDeleteLocalRef(ptr) : null);
+            return ((ptr != System.IntPtr.Zero) ? (AndroidJavaClass)JavaUtility.ClassDeleteLocalRef.Invoke(null, new object[] { ptr }) : null);
         }
 
         public AndroidJavaClass Call(CachedJavaObject obj)
@@ -148,7 +148,7 @@ namespace Brarovik.Plugins.CachedJava
         {
             System.IntPtr ptr = AndroidJNI.CallStaticObjectMethod(objPtr, FieldPtr, javaArgsArray);
             // Same null handling as the instance form: a zero pointer returns null.
-            return ((ptr != System.IntPtr.Zero) ? JavaUtility.ClassDeleteLocalRef(ptr) : null);
+            return ((ptr != System.IntPtr.Zero) ? (AndroidJavaClass)JavaUtility.ClassDeleteLocalRef.Invoke(null, new object[] { ptr }) : null);
         }
     }
 }

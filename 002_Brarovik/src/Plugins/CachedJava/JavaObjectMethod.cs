@@ -27,7 +27,7 @@ namespace Brarovik.Plugins.CachedJava
         {
             System.IntPtr ptr = AndroidJNI.CallObjectMethod(objPtr, FieldPtr, javaArgsArray);
             // A zero pointer stands for a Java null and is returned as null without conversion.
-            return ((ptr != System.IntPtr.Zero) ? JavaUtility.ObjectDeleteLocalRef(ptr) : null);
+            return ((ptr != System.IntPtr.Zero) ? (AndroidJavaObject)JavaUtility.ObjectDeleteLocalRef.Invoke(null, new object[] { ptr }) : null);
         }
 
         public AndroidJavaObject Call(CachedJavaObject obj)
@@ -146,7 +146,7 @@ namespace Brarovik.Plugins.CachedJava
         protected override AndroidJavaObject CallJNI(System.IntPtr objPtr)
         {
             System.IntPtr ptr = AndroidJNI.CallStaticObjectMethod(objPtr, FieldPtr, javaArgsArray);
-            return ((ptr != System.IntPtr.Zero) ? JavaUtility.ObjectDeleteLocalRef(ptr) : null);
+            return ((ptr != System.IntPtr.Zero) ? (AndroidJavaObject)JavaUtility.ObjectDeleteLocalRef.Invoke(null, new object[] { ptr }) : null);
         }
     }
 }

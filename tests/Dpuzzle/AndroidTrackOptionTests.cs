@@ -1,0 +1,37 @@
+using Galtavex.Android;
+using Galtavex.Common;
+using Xunit;
+
+namespace Tests.Dpuzzle
+{
+    /// <summary>J24: the tracking option built on the Java co.cyberz.fox.FoxTrackOption.</summary>
+    public class AndroidTrackOptionTests
+    {
+        [Fact]
+        public void OptionReachesJavaAndCompletionComesBack()
+        {
+            int completions = 0;
+            var option = new FoxTrackOption { buid = "user1", redirectURL = "app://back", optout = true, onComplete = () => completions++ };
+            var java = new AndroidTrackOptionClient(option).getAndroidTrackOptionClient();
+            Assert.Equal("user1", java.Get<string>("buid"));
+            Assert.Equal("app://back", java.Get<string>("redirectUrl"));
+            Assert.True(java.Get<bool>("optOut"));
+
+            java.Call("CompleteTracking");
+            Assert.Equal(1, completions);
+        }
+
+        [Fact]
+        public void OnlyTheFieldsSetAreAdded()
+        {
+            var java = new AndroidTrackOptionClient(new FoxTrackOption { buid = "user1", redirectURL = "" }).getAndroidTrackOptionClient();
+            Assert.Equal("user1", java.Get<string>("buid"));
+            Assert.Null(java.Get<string>("redirectUrl"));
+            Assert.False(java.Get<bool>("optOut"));
+
+            var none = new AndroidTrackOptionClient(null).getAndroidTrackOptionClient();
+            Assert.Null(none.Get<string>("buid"));
+            none.Call("CompleteTracking");
+        }
+    }
+}
