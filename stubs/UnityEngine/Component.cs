@@ -81,6 +81,14 @@ namespace UnityEngine
             }
         }
 
+        internal void Destroying()
+        {
+            if (awoken)
+            {
+                Message("OnDestroy");
+            }
+        }
+
         internal object Message(string name)
         {
             if (!(this is MonoBehaviour))

@@ -49,9 +49,23 @@ namespace UnityEngine
 
         public Component AddComponent(Type type)
         {
-            if (type == typeof(Transform) && transform != null)
+            if (type == typeof(RectTransform) && transform != null && !(transform is RectTransform))
+            {
+                // A UI object's RectTransform takes the place of its Transform, as in Unity.
+                var rect = new RectTransform { gameObject = this };
+                transform.ReplaceWith(rect);
+                components[0] = transform = rect;
+            }
+            if (typeof(Transform).IsAssignableFrom(type) && transform != null)
             {
                 return transform;
+            }
+            foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
+            {
+                if (GetComponent(required.type) == null)
+                {
+                    AddComponent(required.type);
+                }
             }
             var component = (Component)Activator.CreateInstance(type, true);
             component.gameObject = this;
@@ -174,6 +188,10 @@ namespace UnityEngine
                 {
                     behaviour.Disable();
                 }
+            }
+            foreach (var behaviour in components.OfType<Behaviour>())
+            {
+                behaviour.Destroying();
             }
             foreach (var component in components)
             {

@@ -14,6 +14,14 @@ namespace UnityEngine
 
         public Vector3 localScale { get; set; } = Vector3.one;
 
+        public Quaternion localRotation { get; set; } = new Quaternion(0f, 0f, 0f, 1f);
+
+        public Vector3 localEulerAngles
+        {
+            get { return localRotation.eulerAngles; }
+            set { localRotation = Quaternion.Euler(value.x, value.y, value.z); }
+        }
+
         public Transform parent
         {
             get { return parentTransform; }
@@ -79,6 +87,26 @@ namespace UnityEngine
                 }
             }
             return current;
+        }
+
+        /// <summary>Hands this transform's place in the hierarchy and its values to the one replacing it.</summary>
+        internal void ReplaceWith(Transform other)
+        {
+            other.localPosition = localPosition;
+            other.localRotation = localRotation;
+            other.localScale = localScale;
+            other.parentTransform = parentTransform;
+            if (parentTransform != null)
+            {
+                parentTransform.children[parentTransform.children.IndexOf(this)] = other;
+            }
+            foreach (var child in children)
+            {
+                child.parentTransform = other;
+                other.children.Add(child);
+            }
+            children.Clear();
+            parentTransform = null;
         }
 
         public IEnumerator GetEnumerator()
