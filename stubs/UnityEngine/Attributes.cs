@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine's ExecuteInEditMode and AddComponentMenu attributes (Unity engine
-// stand-in, see README.md): editor markers only; there is no editor here.
+// Stand-in for UnityEngine's attributes (Unity engine stand-in, see README.md): the editor markers
+// ExecuteInEditMode and AddComponentMenu, HeaderAttribute, and RequireComponent, whose required
+// component is added before the one that requires it, as in Unity.
 using System;
 
 namespace UnityEngine
@@ -14,6 +15,25 @@ namespace UnityEngine
     {
         public AddComponentMenu(string menuName)
         {
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class HeaderAttribute : Attribute
+    {
+        public HeaderAttribute(string header)
+        {
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    internal sealed class RequireComponent : Attribute
+    {
+        public readonly Type type;
+
+        public RequireComponent(Type type)
+        {
+            this.type = type;
         }
     }
 }
