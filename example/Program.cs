@@ -6,6 +6,7 @@ using System.Threading;
 using Dpuzzle.Net;
 using Jalrizo.Unity;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Example
 {
@@ -51,6 +52,15 @@ namespace Example
                     Thread.Sleep(5);
                 }
             }
+
+            // A mission row of the missions dialog, built as its prefab would be.
+            var row = Host.Build<MissionItem>();
+            row.gameObject.SetActive(true);
+            row.Set(new Mission { Id = 1, Name = "Clear {0} stages", RequiredCount = 10, CurrentCount = 4, RewardItem = new Item { Type = ItemType.Coin, Amount = 100 },
+                ExpireTimestamp = GlobalDataManager.I.Time.Now.AddHours(5).ToString("o") }, MissionDialog.UIMissionType.Daily);
+            Func<string, string> shown = part => row.transform.Find(part).GetComponent<Text>().text;
+            Console.WriteLine("Mission row: " + shown("missionText") + " | " + shown("guageText") + " | " + shown("remainingTimeText")
+                + " | reward " + shown("rewardRoot/ItemIcon/Amount") + " | receive button shown: " + row.transform.Find("receiveButtonObject").gameObject.activeSelf);
 
             // The framework's logger, through its default handler to the engine's console.
             Brarovik.Logging.Log.Info("Framework log: {0} frames run", Time.frameCount);

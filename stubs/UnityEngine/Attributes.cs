@@ -27,7 +27,7 @@ namespace UnityEngine
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    internal sealed class RequireComponent : Attribute
+    public sealed class RequireComponent : Attribute
     {
         public readonly Type type;
 

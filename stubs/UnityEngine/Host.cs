@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public static class Host
+    public static partial class Host
     {
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         static readonly Queue<Action> posted = new Queue<Action>();

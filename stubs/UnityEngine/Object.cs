@@ -2,7 +2,7 @@
 // Unity's "== null" that is true for a destroyed object.
 namespace UnityEngine
 {
-    public class Object
+    public partial class Object
     {
         internal bool destroyed;
 

@@ -19,7 +19,7 @@ namespace Tests.Brarovik
     public class AssetBundleTests
     {
         // The bundles' server on this machine, serving Served and logging each request's URL.
-        static readonly string Served = Directory.CreateTempSubdirectory("bundles").FullName;
+        internal static readonly string Served = Directory.CreateTempSubdirectory("bundles").FullName;
         static readonly List<string> Requested = new List<string>();
         static readonly string BaseUrl = Serve();
 
@@ -60,7 +60,7 @@ namespace Tests.Brarovik
         }
 
         /// <summary>Writes a bundle of the stand-in's format: header bytes, then a zip of "Type/name" entries.</summary>
-        static void MakeBundle(string path, int header, params (string entry, string text)[] assets)
+        internal static void MakeBundle(string path, int header, params (string entry, string text)[] assets)
         {
             var bundle = new MemoryStream();
             using (var zip = new ZipArchive(bundle, ZipArchiveMode.Create))
@@ -77,7 +77,7 @@ namespace Tests.Brarovik
             File.WriteAllBytes(path, new byte[header].Concat(bundle.ToArray()).ToArray());
         }
 
-        static AssetBundleLoader LoaderWithManifest(params string[] lines)
+        internal static AssetBundleLoader LoaderWithManifest(params string[] lines)
         {
             var hash = Guid.NewGuid().ToString("N");
             MakeBundle(Path.Combine(Served, hash + ".unity3d"), 0, ("AssetBundleManifest/AssetBundleManifest", string.Join("\n", lines)));
@@ -88,7 +88,7 @@ namespace Tests.Brarovik
             return loader;
         }
 
-        static void Until(Func<bool> done)
+        internal static void Until(Func<bool> done)
         {
             for (int i = 0; i < 1000 && !done(); i++)
             {

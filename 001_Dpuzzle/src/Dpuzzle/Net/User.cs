@@ -7,5 +7,20 @@ namespace Dpuzzle.Net
             get;
             set;
         }
+
+        /// <summary>
+        /// The chara the user chose as their own.
+        /// </summary>
+        public int CharaId
+        {
+            get;
+            set;
+        }
+
+        public UserChara MyChara
+        {
+            get;
+            set;
+        }
     }
 }

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+/// <summary>
+/// Behaviour helpers the game's UI calls on its images and texts.
+/// </summary>
+public static class BehaviourExtensions
+{
+    /// <summary>
+    /// Enables or disables the behaviour only when it is not already so.
+    /// </summary>
+    public static void SetEnableCheck(this Behaviour behaviour, bool enable)
+    {
+        if (behaviour.enabled != enable)
+        {
+            behaviour.enabled = enable;
+        }
+    }
+
+    /// <summary>
+    /// The same as SetEnableCheck, under the second spelling some callers use.
+    /// </summary>
+    public static void SetEnebleCheck(this Behaviour behaviour, bool enable)
+    {
+        behaviour.SetEnableCheck(enable);
+    }
+}
