@@ -2,7 +2,7 @@ using Brarovik;
 using Dpuzzle.Net;
 
 /// <summary>
-/// The game's state shared by its scenes: the user and the server's clock.
+/// The game's shared state: the user and the server's clock.
 /// </summary>
 public class GlobalDataManager : Singleton<GlobalDataManager>
 {

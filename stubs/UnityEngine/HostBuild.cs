@@ -14,7 +14,7 @@ namespace UnityEngine
         /// that refers to an asset (a Sprite...) gets a blank asset of the field's name, and an
         /// array gets an empty one. The caller sets any other value, then activates the object.
         /// </summary>
-        public static T Build<T>() where T : Component
+        public static T Build<T>() where T : MonoBehaviour
         {
             var go = new GameObject(typeof(T).Name);
             go.SetActive(false);

@@ -19,7 +19,7 @@ namespace Tests.Dpuzzle
         }
 
         // Serves a sprite bundle of each name from the bundles' server on this machine.
-        static void Serve(params string[] names)
+        internal static void Serve(params string[] names)
         {
             foreach (var name in names)
             {

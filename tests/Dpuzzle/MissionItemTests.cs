@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Dpuzzle.Net;
 using TMPro;
@@ -46,9 +45,7 @@ namespace Tests.Dpuzzle
         [Fact]
         public void RowShowsAchievedMissionAndReceivesIt()
         {
-            var hash = Guid.NewGuid().ToString("N");
-            AssetBundleTests.MakeBundle(System.IO.Path.Combine(AssetBundleTests.Served, "item_coin.unity3d"), 0, ("Sprite/item_coin", ""));
-            AssetBundleTests.LoaderWithManifest("item_coin.unity3d " + hash);
+            GameUITests.Serve("item_coin", "mission_banner");
             Fields.Set(SoundManager.I, "seClips", Enumerable.Range(0, 20).Select(i => new AudioClip { name = "se" + i }).ToArray());
             var row = Row();
             int received = 0, removed = 0;
@@ -93,6 +90,14 @@ namespace Tests.Dpuzzle
             Assert.Equal(Vector3.one, root.localScale);
             Assert.Equal(750f, root.anchoredPosition.x);
             Assert.Equal(1f, Fields.Get<CanvasGroup>(row, "canvasGroup").alpha);
+
+            // A banner shows only its background, once loaded.
+            Assert.True(row.Set(new Mission { Id = 9, IsMissionBanner = true, BackgroundAssetName = "mission_banner" }, MissionDialog.UIMissionType.Daily));
+            var background = Fields.Get<Image>(row, "backgroundImage");
+            Assert.False(background.enabled);
+            Assert.False(Active(row, "rootExcludeBackground"));
+            AssetBundleTests.Until(() => background.enabled);
+            Assert.Equal("mission_banner", background.sprite.name);
         }
 
         [Fact]
