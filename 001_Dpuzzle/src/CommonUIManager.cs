@@ -1,5 +1,6 @@
 using System;
 using Brarovik;
+using UnityEngine;
 
 /// <summary>
 /// The UI shared by the game's screens.
@@ -31,5 +32,25 @@ public class CommonUIManager : Singleton<CommonUIManager>
     public void UpdateMyTsumIcon()
     {
         updateMyTsumIcon.InvokeIfNotNull();
+    }
+
+    [SerializeField]
+    private Dialog dialog;
+
+    [SerializeField]
+    private SimpleLoading simpleLoading;
+
+    public SimpleLoading SimpleLoading
+    {
+        get { return simpleLoading; }
+    }
+
+    /// <summary>
+    /// Opens the common dialog (under this UI when parent is null); onResult gets the button
+    /// clicked.
+    /// </summary>
+    public void OpenDialog(Dialog.ButtonType type, string title, string message, Action<Dialog.Result> onResult, string yesText, string noText, Transform parent, Action onOpened, Action onClosed)
+    {
+        dialog.Open(type, title, message, onResult, yesText, noText, parent ?? transform, onOpened, onClosed);
     }
 }

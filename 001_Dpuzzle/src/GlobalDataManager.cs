@@ -9,7 +9,11 @@ public class GlobalDataManager : Singleton<GlobalDataManager>
     /// <summary>
     /// The user as the server last sent them.
     /// </summary>
-    public User User { get; set; }
+    public User User
+    {
+        get { return Data.GetUser(); }
+        set { Data.SaveUser(value); }
+    }
 
     public ServerTime Time { get; } = new ServerTime();
 
@@ -17,4 +21,10 @@ public class GlobalDataManager : Singleton<GlobalDataManager>
     {
         Time.UpdateCountDowns();
     }
+
+    public GameData Data { get; } = new GameData();
+
+    public AttractionSaveData AttractionSaveData { get; } = new AttractionSaveData();
+
+    public PhotoStudioSaveData photoStudioSaveData = new PhotoStudioSaveData();
 }

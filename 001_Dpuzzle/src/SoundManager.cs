@@ -24,4 +24,26 @@ public class SoundManager : Singleton<SoundManager>
     {
         seSource.PlayOneShot(seClips[id]);
     }
+
+    /// <summary>
+    /// Plays the effect at volume and pitch; a looped one plays on until the next stopPrevious,
+    /// which stops what the source plays first.
+    /// </summary>
+    public void PlaySE(uint id, float volume, float pitch, bool loop, bool stopPrevious)
+    {
+        if (stopPrevious)
+        {
+            seSource.Stop();
+        }
+        seSource.pitch = pitch;
+        if (loop)
+        {
+            seSource.clip = seClips[id];
+            seSource.volume = volume;
+            seSource.loop = true;
+            seSource.Play();
+            return;
+        }
+        seSource.PlayOneShot(seClips[id], volume);
+    }
 }

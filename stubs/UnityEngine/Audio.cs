@@ -17,5 +17,29 @@ namespace UnityEngine
         {
             played.Add(clip);
         }
+
+        public float volume { get; set; } = 1f;
+
+        public float pitch { get; set; } = 1f;
+
+        public bool loop { get; set; }
+
+        public AudioClip clip { get; set; }
+
+        public void PlayOneShot(AudioClip clip, float volumeScale)
+        {
+            played.Add(clip);
+        }
+
+        /// <summary>Plays clip, over and over while loop is set, until Stop.</summary>
+        public void Play()
+        {
+            played.Add(clip);
+        }
+
+        /// <summary>No sound plays here, so there is nothing to stop.</summary>
+        public void Stop()
+        {
+        }
     }
 }

@@ -37,5 +37,13 @@ namespace Dpuzzle
                 gameObject.SetActiveCheck(active);
             }
         }
+
+        /// <summary>
+        /// Turns each new line tag of a master data text (the two characters \n) into a new line.
+        /// </summary>
+        public static string ReplaceNewLineTag(string text)
+        {
+            return text.Replace("\\n", "\n");
+        }
     }
 }

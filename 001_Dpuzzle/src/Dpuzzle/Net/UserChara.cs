@@ -19,5 +19,26 @@ namespace Dpuzzle.Net
             get;
             set;
         }
+
+        public bool IsLevelMax
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// The exp toward the next level, 0 to 1.
+        /// </summary>
+        public float ExpProgressRate
+        {
+            get;
+            set;
+        }
+
+        public CharaQuest CharaQuest
+        {
+            get;
+            set;
+        }
     }
 }

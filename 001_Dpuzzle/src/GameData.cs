@@ -1,0 +1,27 @@
+using Dpuzzle.Net;
+
+/// <summary>
+/// The user's data as the server last sent it.
+/// </summary>
+public class GameData
+{
+    private User user;
+
+    public UserCharaData UserChara { get; } = new UserCharaData();
+
+    public UserBuildingData UserBuilding { get; } = new UserBuildingData();
+
+    public FriendCampaignData FriendCampaign { get; } = new FriendCampaignData();
+
+    public int UserParadePoint { get; set; }
+
+    public User GetUser()
+    {
+        return user;
+    }
+
+    public void SaveUser(User user)
+    {
+        this.user = user;
+    }
+}

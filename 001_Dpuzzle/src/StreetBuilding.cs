@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// A building standing on the street.
+/// </summary>
+public class StreetBuilding : MonoBehaviour
+{
+    public int BuildingId { get; set; }
+}
