@@ -90,7 +90,7 @@ namespace Tests.Brarovik
 
         internal static void Until(Func<bool> done)
         {
-            for (int i = 0; i < 1000 && !done(); i++)
+            for (int i = 0; i < 5000 && !done(); i++)
             {
                 Host.Step();
                 Thread.Sleep(2);

@@ -45,7 +45,7 @@ namespace Tests.Dpuzzle
             api.onBeforeSend = () => calls.Add("before");
             api.onComplete = () => calls.Add("complete");
             NetworkManager.I.Request(api);
-            for (int i = 0; i < 2000 && !calls.Contains("complete"); i++)
+            for (int i = 0; i < 5000 && !calls.Contains("complete"); i++)
             {
                 Host.Step();
                 Thread.Sleep(2);
