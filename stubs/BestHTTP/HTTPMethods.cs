@@ -4,14 +4,7 @@ namespace BestHTTP
     public enum HTTPMethods : byte
     {
         Get,
-        Head,
         Post,
-        Put,
-        Delete,
-        Patch,
-        Merge,
-        Options,
-        Connect,
     }
 }
 
@@ -20,7 +13,5 @@ namespace BestHTTP.Authentication
     public enum AuthenticationTypes
     {
         Unknown,
-        Basic,
-        Digest,
     }
 }

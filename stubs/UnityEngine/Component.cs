@@ -21,15 +21,9 @@ namespace UnityEngine
 
         public T GetComponent<T>() => owner.GetComponent<T>();
 
-        public Component GetComponent(Type type) => owner.GetComponent(type);
-
-        public T[] GetComponents<T>() => owner.GetComponents<T>();
-
         public T GetComponentInChildren<T>(bool includeInactive = false) => owner.GetComponentInChildren<T>(includeInactive);
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => owner.GetComponentsInChildren<T>(includeInactive);
-
-        public void SendMessage(string methodName, object value = null) => owner.SendMessage(methodName, value);
     }
 
     public class Behaviour : Component
@@ -115,30 +109,6 @@ namespace UnityEngine
             Host.coroutines.Add(coroutine);
             coroutine.MoveNext();
             return coroutine;
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null)
-            {
-                routine.Stop();
-            }
-        }
-
-        public void StopAllCoroutines()
-        {
-            foreach (var coroutine in Host.coroutines.ToArray())
-            {
-                if (coroutine.owner == this)
-                {
-                    coroutine.Stop();
-                }
-            }
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
         }
     }
 }

@@ -10,40 +10,21 @@ namespace UnityEngine
         Assert = 1,
         Warning = 2,
         Log = 3,
-        Exception = 4,
     }
 
     public static class Debug
     {
         public static void Log(object message) => Write(LogType.Log, message);
 
-        public static void Log(object message, Object context) => Write(LogType.Log, message);
-
         public static void LogWarning(object message) => Write(LogType.Warning, message);
 
-        public static void LogWarning(object message, Object context) => Write(LogType.Warning, message);
-
         public static void LogError(object message) => Write(LogType.Error, message);
-
-        public static void LogError(object message, Object context) => Write(LogType.Error, message);
-
-        public static void LogException(Exception exception) => Write(LogType.Exception, exception);
-
-        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
 
         public static void Assert(bool condition)
         {
             if (!condition)
             {
                 Write(LogType.Assert, "Assertion failed");
-            }
-        }
-
-        public static void Assert(bool condition, object message)
-        {
-            if (!condition)
-            {
-                Write(LogType.Assert, message);
             }
         }
 

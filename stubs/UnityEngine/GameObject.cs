@@ -19,8 +19,6 @@ namespace UnityEngine
 
         public int layer { get; set; }
 
-        public string tag { get; set; } = "Untagged";
-
         public GameObject() : this("New Game Object")
         {
         }
@@ -154,7 +152,7 @@ namespace UnityEngine
             return all.FirstOrDefault(go => !go.destroyed && go.name == name && go.activeInHierarchy);
         }
 
-        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        public void SendMessage(string methodName, object value = null)
         {
             bool received = false;
             foreach (var behaviour in components.OfType<MonoBehaviour>().ToList())
@@ -170,7 +168,7 @@ namespace UnityEngine
                     }
                 }
             }
-            if (!received && options == SendMessageOptions.RequireReceiver)
+            if (!received)
             {
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
             }
@@ -201,11 +199,5 @@ namespace UnityEngine
             all.Remove(this);
             base.OnDestroyObject();
         }
-    }
-
-    public enum SendMessageOptions
-    {
-        RequireReceiver = 0,
-        DontRequireReceiver = 1,
     }
 }

@@ -36,7 +36,6 @@ namespace UnityEngine
             // Kept inactive until whole, so that no component wakes before its fields are copied.
             clone.SetActive(false);
             clone.layer = source.layer;
-            clone.tag = source.tag;
             clones[source] = clone;
             foreach (var component in source.components)
             {

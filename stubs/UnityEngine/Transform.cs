@@ -28,8 +28,6 @@ namespace UnityEngine
             set { SetParent(value); }
         }
 
-        public Transform root => parentTransform == null ? this : parentTransform.root;
-
         public int childCount => children.Count;
 
         public Vector3 position
@@ -53,25 +51,6 @@ namespace UnityEngine
         public Transform GetChild(int index)
         {
             return children[index];
-        }
-
-        public int GetSiblingIndex()
-        {
-            return parentTransform == null ? 0 : parentTransform.children.IndexOf(this);
-        }
-
-        public void SetSiblingIndex(int index)
-        {
-            if (parentTransform != null)
-            {
-                parentTransform.children.Remove(this);
-                parentTransform.children.Insert(System.Math.Min(index, parentTransform.children.Count), this);
-            }
-        }
-
-        public void SetAsLastSibling()
-        {
-            SetSiblingIndex(int.MaxValue);
         }
 
         /// <summary>Finds a child by name, or by a path of names separated by '/'.</summary>

@@ -16,7 +16,6 @@ namespace Tests.Sdk
         {
             Host.Reset();
             Application.platform = RuntimePlatform.Android;
-            Native.Paid = false;
             SYMETRO.Init("game1", "secret1", "web1", "channel1", AndroidIapType.ONESTORE, "key1");
             Native.Calls.Clear();
         }
@@ -178,9 +177,12 @@ namespace Tests.Sdk
             Assert.Equal("[\"a.png\",\"b.png\"]", LastCall("ShareMedia")[1]);
             SYMETRO.LineShareMessage("hi");
             Assert.Equal("hi", LastCall("LineShareMessage")[1]);
+            SYMETRO.SetShareClickCallback(replies.Add);
+            Native.ClickShare();
             Host.Step();
 
-            Assert.Equal(4, replies.Count);
+            Assert.Equal(5, replies.Count);
+            Assert.Equal("share", replies[4].resultDictionary["message"]);
             Assert.Equal("shared 2 media", replies[3].resultDictionary["message"]);
         }
 

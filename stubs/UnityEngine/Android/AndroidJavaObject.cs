@@ -67,19 +67,9 @@ namespace UnityEngine
             return JavaDevice.Result<FieldType>(JavaDevice.GetField(javaClass, javaObject, fieldName));
         }
 
-        public void Set<FieldType>(string fieldName, FieldType val)
-        {
-            JavaDevice.SetField(javaClass, javaObject, fieldName, val);
-        }
-
         public FieldType GetStatic<FieldType>(string fieldName)
         {
             return JavaDevice.Result<FieldType>(JavaDevice.GetField(javaClass, null, fieldName));
-        }
-
-        public void SetStatic<FieldType>(string fieldName, FieldType val)
-        {
-            JavaDevice.SetField(javaClass, null, fieldName, val);
         }
 
         public IntPtr GetRawObject()

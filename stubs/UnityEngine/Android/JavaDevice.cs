@@ -54,20 +54,6 @@ namespace UnityEngine
             return member is FieldInfo field ? field.GetValue(target) : ((PropertyInfo)member).GetValue(target);
         }
 
-        internal static void SetField(Type javaClass, object target, string name, object value)
-        {
-            var member = Member(javaClass, target, name);
-            value = Unwrap(new[] { value })[0];
-            if (member is FieldInfo field)
-            {
-                field.SetValue(target, Cast(value, field.FieldType));
-            }
-            else
-            {
-                ((PropertyInfo)member).SetValue(target, Cast(value, ((PropertyInfo)member).PropertyType));
-            }
-        }
-
         /// <summary>Turns a Java value into the C# type the caller asks for.</summary>
         internal static T Result<T>(object value)
         {

@@ -3,8 +3,7 @@
 // callback id is answered as the native side answers: UnitySendMessage to "JalriZo" with the
 // matching OnSYMETRO... method and a JSON reply holding that id and status 1, built from the
 // call's input. Listener registrations are answered when a test says that event happened.
-// Billing is unpaid: no purchase completes and HasPurchaseCache is false unless a test's own
-// call sets Paid.
+// Billing is unpaid: no purchase completes and HasPurchaseCache is false.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
@@ -20,12 +19,8 @@ namespace com.jalrizo.unity
         /// <summary>Each native call received: the method name, then its arguments.</summary>
         public static readonly List<string[]> Calls = new List<string[]>();
 
-        /// <summary>Whether the store charges a purchase; only a test's own call sets it.</summary>
-        public static bool Paid;
-
         static readonly Dictionary<string, string> listeners = new Dictionary<string, string>();
         static readonly HashSet<string> knownUids = new HashSet<string>();
-        static readonly List<string> purchaseCache = new List<string>();
 
         public static void Init(string json) => Record("Init", json);
 
@@ -86,25 +81,13 @@ namespace com.jalrizo.unity
         {
             Record("InitialPurchaseFlow", serverCode, roleId, roleName, skuId, billingType);
             Reply("OnSYMETROBeforePurchaseCallback", Listener("SetBeforePurchaseCallback"), new JsonObject { ["productId"] = skuId });
-            if (!Paid)
-            {
-                Reply("OnSYMETROPurchaseCallback", Listener("SetPurchaseCallback"), new JsonObject { ["productId"] = skuId, ["error"] = "purchase not paid: " + skuId }, 0);
-                return;
-            }
-            string orderId = "order" + (purchaseCache.Count + 1) + "_" + roleId;
-            purchaseCache.Add(orderId);
-            Reply("OnSYMETROPurchaseCallback", Listener("SetPurchaseCallback"), new JsonObject
-            {
-                ["orderId"] = orderId,
-                ["productId"] = skuId,
-                ["purchaseTime"] = UnityEngine.Time.time.ToString(),
-            });
+            Reply("OnSYMETROPurchaseCallback", Listener("SetPurchaseCallback"), new JsonObject { ["productId"] = skuId, ["error"] = "purchase not paid: " + skuId }, 0);
         }
 
         public static bool HasPurchaseCache()
         {
             Record("HasPurchaseCache");
-            return purchaseCache.Count > 0;
+            return false;
         }
 
         public static void SetGuestId(string guestId) => Record("SetGuestId", guestId);
