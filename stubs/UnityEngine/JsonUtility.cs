@@ -33,7 +33,7 @@ namespace UnityEngine
             {
                 foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (field.IsInitOnly || (field.IsPublic ? field.IsNotSerialized : !field.IsDefined(typeof(SerializeField))))
+                    if (!SerializeField.Saves(field))
                     {
                         continue;
                     }

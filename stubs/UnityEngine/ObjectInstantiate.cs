@@ -63,7 +63,7 @@ namespace UnityEngine
             {
                 foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!field.IsInitOnly && !field.IsNotSerialized && field.Name != "parentTransform" && (field.IsPublic || field.IsDefined(typeof(SerializeField)) || IsEngineValue(field)))
+                    if (SerializeField.Saves(field) || (!field.IsInitOnly && !field.IsNotSerialized && field.Name != "parentTransform" && IsEngineValue(field)))
                     {
                         field.SetValue(clone, CloneValue(field.GetValue(source), clones));
                     }
