@@ -3,6 +3,7 @@
 using System;
 using System.Text.Json.Nodes;
 using System.Threading;
+using Brarovik;
 using Dpuzzle.Net;
 using Jalrizo.Unity;
 using UnityEngine;
@@ -46,24 +47,41 @@ namespace Example
                 friendList.onSuccess = res => Console.WriteLine("Friend list from " + server.Url + ": " + res.Friends.Length + " friends");
                 friendList.onComplete = () => done = true;
                 NetworkManager.I.Request(friendList);
-                while (!done)
-                {
-                    Host.Step();
-                    Thread.Sleep(5);
-                }
-            }
+                Until(() => done);
 
-            // A mission row of the missions dialog, built as its prefab would be.
-            var row = Host.Build<MissionItem>();
-            row.gameObject.SetActive(true);
-            row.Set(new Mission { Id = 1, Name = "Clear {0} stages", RequiredCount = 10, CurrentCount = 4, RewardItem = new Item { Type = ItemType.Coin, Amount = 100 },
-                ExpireTimestamp = GlobalDataManager.I.Time.Now.AddHours(5).ToString("o") }, MissionDialog.UIMissionType.Daily);
-            Func<string, string> shown = part => row.transform.Find(part).GetComponent<Text>().text;
-            Console.WriteLine("Mission row: " + shown("missionText") + " | " + shown("guageText") + " | " + shown("remainingTimeText")
-                + " | reward " + shown("rewardRoot/ItemIcon/Amount") + " | receive button shown: " + row.transform.Find("receiveButtonObject").gameObject.activeSelf);
+                // Once it reaches its server, the game sets its asset loader going: the asset host's
+                // URL, then the manifest of the hash the server tells.
+                server.Assets["mission_bg_daily"] = "Sprite";
+                server.Assets["item_coin"] = "Sprite";
+                AssetBundleLoader.I.assetBaseUrl = server.AssetUrl;
+                AssetBundleLoader.I.LoadManifest(server.ManifestHash);
+
+                // A mission row of the missions dialog, built as its prefab would be.
+                var row = Host.Build<MissionItem>();
+                row.gameObject.SetActive(true);
+                row.Set(new Mission { Id = 1, Name = "Clear {0} stages", RequiredCount = 10, CurrentCount = 4, RewardItem = new Item { Type = ItemType.Coin, Amount = 100 },
+                    BackgroundAssetName = "mission_bg_daily", ExpireTimestamp = GlobalDataManager.I.Time.Now.AddHours(5).ToString("o") }, MissionDialog.UIMissionType.Daily);
+                Func<string, string> shown = part => row.transform.Find(part).GetComponent<Text>().text;
+                Console.WriteLine("Mission row: " + shown("missionText") + " | " + shown("guageText") + " | " + shown("remainingTimeText")
+                    + " | reward " + shown("rewardRoot/ItemIcon/Amount") + " | receive button shown: " + row.transform.Find("receiveButtonObject").gameObject.activeSelf);
+                var background = row.transform.Find("backgroundImage").GetComponent<Image>();
+                var reward = row.transform.Find("rewardRoot/ItemIcon/Icon").GetComponent<Image>();
+                Until(() => background.sprite != null && reward.sprite != null);
+                Console.WriteLine("Mission row art from " + server.AssetUrl + ": background " + background.sprite.name + ", reward " + reward.sprite.name);
+            }
 
             // The framework's logger, through its default handler to the engine's console.
             Brarovik.Logging.Log.Info("Framework log: {0} frames run", Time.frameCount);
+        }
+
+        // Runs frames until done, as the host does while the game waits.
+        static void Until(Func<bool> done)
+        {
+            while (!done())
+            {
+                Host.Step();
+                Thread.Sleep(5);
+            }
         }
     }
 }

@@ -1,13 +1,19 @@
 // Stand-in for the game server (see README.md): an HTTP server on a free loopback port that keeps
 // one player's state and answers the api paths the game's jobs call from that state and each
 // request's input. Unknown paths answer 404, refused requests 400, both with {"Message": ...}.
+// It is also the host the asset bundles are downloaded from: under AssetUrl, each asset it holds
+// is a bundle in the engine stand-in's format holding one blank placeholder, and the manifest
+// bundle lists each bundle with a hash of its bytes.
 // Its own rules: a bought item costs the building's price in coins and gives the chara one level
 // (one exp) and one parade point.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.IO.Compression;
+using System.Linq;
 using System.Net.Sockets;
+using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json.Nodes;
 using System.Threading.Tasks;
@@ -21,6 +27,13 @@ namespace Stubs
         /// <summary>The address the game's network manager is set to.</summary>
         public string Url { get; }
 
+        /// <summary>The game's bundle extension (its loader's GetBundleExt).</summary>
+        const string BundleExt = ".unity3d";
+        const string AssetPath = "/assets/";
+
+        /// <summary>The base URL the game's asset bundle loader is set to.</summary>
+        public string AssetUrl => Url + AssetPath;
+
         public int Coin = 1000;
         public int ParadePoint;
         public int TutorialStep;
@@ -29,6 +42,20 @@ namespace Stubs
         /// <summary>The player's charas by user chara id: {"Id", "CharaId", "Level"}.</summary>
         public readonly Dictionary<int, JsonObject> UserCharas = new Dictionary<int, JsonObject>();
         public readonly Dictionary<int, int> BuildingPrices = new Dictionary<int, int>();
+        /// <summary>The assets it holds, one a bundle of the same name: name and engine type ("Sprite").</summary>
+        public readonly Dictionary<string, string> Assets = new Dictionary<string, string>();
+
+        /// <summary>The hash the game loads the manifest by (its name is the hash and the extension).</summary>
+        public string ManifestHash
+        {
+            get
+            {
+                lock (this)
+                {
+                    return Hash(Manifest());
+                }
+            }
+        }
 
         public GameServer()
         {
@@ -56,23 +83,24 @@ namespace Stubs
                     return;
                 }
                 string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                string call = context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath;
+                bool asset = call.StartsWith("GET " + AssetPath);
                 int status = 200;
-                JsonNode reply;
+                byte[] bytes;
                 lock (this)
                 {
                     try
                     {
-                        reply = Answer(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath, body);
+                        bytes = asset ? Bundle(call.Substring(("GET " + AssetPath).Length)) : Encoding.UTF8.GetBytes(Answer(call, body).ToJsonString());
                     }
                     catch (Exception e)
                     {
                         status = e is KeyNotFoundException ? 404 : 400;
-                        reply = new JsonObject { ["Message"] = e.Message };
+                        bytes = Encoding.UTF8.GetBytes(new JsonObject { ["Message"] = e.Message }.ToJsonString());
                     }
                 }
-                byte[] bytes = Encoding.UTF8.GetBytes(reply.ToJsonString());
                 context.Response.StatusCode = status;
-                context.Response.ContentType = "application/json";
+                context.Response.ContentType = asset && status == 200 ? "application/octet-stream" : "application/json";
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 context.Response.Close();
             }
@@ -110,6 +138,54 @@ namespace Stubs
                 default:
                     throw new KeyNotFoundException("no such api: " + call);
             }
+        }
+
+        /// <summary>The bundle file "name.ext": the manifest's, or the one of the asset of that name.</summary>
+        byte[] Bundle(string file)
+        {
+            var manifest = Manifest();
+            if (file == Hash(manifest) + BundleExt)
+            {
+                return manifest;
+            }
+            string name = file.EndsWith(BundleExt) ? file.Substring(0, file.Length - BundleExt.Length) : null;
+            if (name == null || !Assets.ContainsKey(name))
+            {
+                throw new KeyNotFoundException("no such bundle: " + file);
+            }
+            return Placeholder(name);
+        }
+
+        byte[] Placeholder(string name)
+        {
+            return Bundle(Assets[name] + "/" + name, "");
+        }
+
+        byte[] Manifest()
+        {
+            return Bundle("AssetBundleManifest/AssetBundleManifest", string.Join("\n", Assets.Keys.Select(name => name + BundleExt + " " + Hash(Placeholder(name)))));
+        }
+
+        /// <summary>A bundle of one asset: a zip whose entry is "Type/name".</summary>
+        static byte[] Bundle(string entry, string text)
+        {
+            var bundle = new MemoryStream();
+            using (var zip = new ZipArchive(bundle, ZipArchiveMode.Create))
+            {
+                var asset = zip.CreateEntry(entry);
+                // A fixed time, so that the same asset always makes the same bytes and hash.
+                asset.LastWriteTime = new DateTimeOffset(2000, 1, 1, 0, 0, 0, TimeSpan.Zero);
+                using (var writer = new StreamWriter(asset.Open()))
+                {
+                    writer.Write(text);
+                }
+            }
+            return bundle.ToArray();
+        }
+
+        static string Hash(byte[] bytes)
+        {
+            return Convert.ToHexStringLower(MD5.HashData(bytes));
         }
 
         public void Dispose()

@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Brarovik;
 using Brarovik.AssetBundles;
+using Stubs;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -18,45 +17,22 @@ namespace Tests.Brarovik
     /// <summary>J16-J17: bundles from the local cache, the loaders' URLs and the game's loader.</summary>
     public class AssetBundleTests
     {
-        // The bundles' server on this machine, serving Served and logging each request's URL.
-        internal static readonly string Served = Directory.CreateTempSubdirectory("bundles").FullName;
-        static readonly List<string> Requested = new List<string>();
-        static readonly string BaseUrl = Serve();
+        // The game server stand-in on this machine, which also hosts the asset bundles.
+        internal static readonly GameServer Server = new GameServer();
+
+        static AssetBundleTests()
+        {
+            // Each run downloads afresh: no bundle stays cached from an earlier run.
+            if (Directory.Exists(Application.temporaryCachePath))
+            {
+                Directory.Delete(Application.temporaryCachePath, true);
+            }
+        }
 
         public AssetBundleTests()
         {
             Host.Reset();
             Application.platform = RuntimePlatform.Android;
-        }
-
-        static string Serve()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            var listener = new HttpListener();
-            listener.Prefixes.Add(url);
-            listener.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    var context = listener.GetContext();
-                    lock (Requested)
-                    {
-                        Requested.Add(context.Request.Url.PathAndQuery);
-                    }
-                    var path = Path.Combine(Served, context.Request.Url.AbsolutePath.TrimStart('/'));
-                    context.Response.StatusCode = File.Exists(path) ? 200 : 404;
-                    if (File.Exists(path))
-                    {
-                        context.Response.OutputStream.Write(File.ReadAllBytes(path));
-                    }
-                    context.Response.Close();
-                }
-            }) { IsBackground = true }.Start();
-            return url;
         }
 
         /// <summary>Writes a bundle of the stand-in's format: header bytes, then a zip of "Type/name" entries.</summary>
@@ -77,13 +53,16 @@ namespace Tests.Brarovik
             File.WriteAllBytes(path, new byte[header].Concat(bundle.ToArray()).ToArray());
         }
 
-        internal static AssetBundleLoader LoaderWithManifest(params string[] lines)
+        /// <summary>The server holds a sprite of each name; the game's loader is set going as the start does.</summary>
+        internal static AssetBundleLoader Serve(params string[] sprites)
         {
-            var hash = Guid.NewGuid().ToString("N");
-            MakeBundle(Path.Combine(Served, hash + ".unity3d"), 0, ("AssetBundleManifest/AssetBundleManifest", string.Join("\n", lines)));
+            foreach (var name in sprites)
+            {
+                Server.Assets[name] = "Sprite";
+            }
             var loader = AssetBundleLoader.I;
-            loader.assetBaseUrl = BaseUrl;
-            loader.LoadManifest(hash);
+            loader.assetBaseUrl = Server.AssetUrl;
+            loader.LoadManifest(Server.ManifestHash);
             Until(() => loader.GetManifest() != null);
             return loader;
         }
@@ -152,9 +131,7 @@ namespace Tests.Brarovik
         [Fact]
         public void GameLoadsSpriteFromItsBundle()
         {
-            var hash = Guid.NewGuid().ToString("N");
-            MakeBundle(Path.Combine(Served, "some_bundle.unity3d"), 0, ("Sprite/some_bundle", ""));
-            var loader = LoaderWithManifest("some_bundle.unity3d " + hash);
+            var loader = Serve("some_bundle");
             Sprite sprite = null;
             AssetBundleLoaderBase.ErrorInfo error = null;
 
@@ -164,23 +141,22 @@ namespace Tests.Brarovik
 
             Assert.Equal("some_bundle", sprite.name);
             Assert.Equal(ErrorType.FAILED_DOWNLOAD, error.type);
-            Assert.Contains("/some_bundle.unity3d?v=" + hash, Requested);
         }
 
         [Fact]
         public void CacheIsReusedWhileTheHashMatches()
         {
-            var hash = Guid.NewGuid().ToString("N");
-            MakeBundle(Path.Combine(Served, "reused.unity3d"), 0, ("Sprite/reused", ""));
-            for (int run = 0; run < 2; run++)
-            {
-                Host.Reset();
-                Sprite sprite = null;
-                LoaderWithManifest("reused.unity3d " + hash).Load<Sprite>("reused", s => sprite = s);
-                Until(() => sprite != null);
-                Assert.Equal("reused", sprite.name);
-            }
-            Assert.Single(Requested, "/reused.unity3d?v=" + hash);
+            Sprite sprite = null;
+            Serve("reused").Load<Sprite>("reused", s => sprite = s);
+            Until(() => sprite != null);
+            Host.Reset();
+            var loader = Serve();
+            // The bundle is gone from the server, but the manifest still lists it under the same hash.
+            Server.Assets.Remove("reused");
+            sprite = null;
+            loader.Load<Sprite>("reused", s => sprite = s);
+            Until(() => sprite != null);
+            Assert.Equal("reused", sprite.name);
         }
 
         [Fact]
@@ -194,10 +170,11 @@ namespace Tests.Brarovik
             Assert.Equal("http://cdn/a.unity3d?v=h1", network.CreateUrl(loader, "a.unity3d", "h1"));
             Assert.Equal("h2.unity3d", network.GetManifestName(loader, "h2"));
 
-            var hash = Guid.NewGuid().ToString("N");
-            loader = LoaderWithManifest("a.unity3d " + hash);
+            loader = Serve("a");
+            var hash = loader.GetAssetBundleHash("a.unity3d").ToString();
+            Assert.NotEqual(new string('0', 32), hash);
             Assert.True(network.IsInitialized(loader));
-            Assert.Equal(BaseUrl + "a.unity3d?v=" + hash, network.CreateUrl(loader, "a.unity3d", ""));
+            Assert.Equal(Server.AssetUrl + "a.unity3d?v=" + hash, network.CreateUrl(loader, "a.unity3d", ""));
             loader.assetBaseUrl = "";
             Assert.False(network.IsInitialized(loader));
 
@@ -216,7 +193,7 @@ namespace Tests.Brarovik
         [Fact]
         public void ImplTakesAssetsThroughItsHook()
         {
-            var path = Path.Combine(Served, "assets.unity3d");
+            var path = Path.Combine(Application.temporaryCachePath, "assets.unity3d");
             MakeBundle(path, 0, ("Sprite/icon", ""));
             var request = AssetBundle.LoadFromFileAsync(path, 0, 0);
             Host.Step();

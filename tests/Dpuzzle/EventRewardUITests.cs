@@ -41,7 +41,7 @@ namespace Tests.Dpuzzle
         [Fact]
         public void BingoCardShowsOwnRequestedAndFriendMissions()
         {
-            GameUITests.Serve("chara_icon_3", "chara_icon_5");
+            AssetBundleTests.Serve("chara_icon_3", "chara_icon_5");
             var card = Host.Build<UIBingoEventMission>();
             card.gameObject.SetActive(true);
             var own = new BingoEventMission { Name = "Clear 3 stages", Description = "In one play", MissionStatus = BingoEventMissionStatus.NotAchieved };
@@ -96,7 +96,7 @@ namespace Tests.Dpuzzle
         [Fact]
         public void BingoCardRules()
         {
-            GameUITests.Serve("chara_icon_3");
+            AssetBundleTests.Serve("chara_icon_3");
             var card = Host.Build<UIBingoEventMission>();
             card.gameObject.SetActive(true);
 
@@ -201,7 +201,7 @@ namespace Tests.Dpuzzle
         [Fact]
         public void BattleRewardRowsShowLeagueAcrossRows()
         {
-            GameUITests.Serve("grade_gold", "league_gold", "item_coin");
+            AssetBundleTests.Serve("grade_gold", "league_gold", "item_coin");
             var view = ScrollView<UIBattleEventRewardScrollView>(3);
             var gold = new BattleEventLeague { Name = "Gold", UnopenedText = "(locked)", IsReceivedReward = true, IconBackgroundAsset = "grade_gold", IconAsset = "league_gold" };
             var data = new[]

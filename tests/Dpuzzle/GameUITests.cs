@@ -18,20 +18,10 @@ namespace Tests.Dpuzzle
             Screen.safeArea = default;
         }
 
-        // Serves a sprite bundle of each name from the bundles' server on this machine.
-        internal static void Serve(params string[] names)
-        {
-            foreach (var name in names)
-            {
-                AssetBundleTests.MakeBundle(Path.Combine(AssetBundleTests.Served, name + ".unity3d"), 0, ("Sprite/" + name, ""));
-            }
-            AssetBundleTests.LoaderWithManifest(names.Select(name => name + ".unity3d " + Guid.NewGuid().ToString("N")).ToArray());
-        }
-
         [Fact]
         public void MissionButtonShowsRewardImageAndEffect()
         {
-            Serve("mission_reward");
+            AssetBundleTests.Serve("mission_reward");
             var decoration = Host.Build<MissionButtonDecoration>();
             decoration.gameObject.SetActive(true);
             Host.Step();
@@ -52,7 +42,7 @@ namespace Tests.Dpuzzle
         [Fact]
         public void FooterIconShowsOwnCharaAfterUpdateEvent()
         {
-            Serve("chara_icon_7");
+            AssetBundleTests.Serve("chara_icon_7");
             GlobalDataManager.I.User = new User { CharaId = 7, MyChara = new UserChara { CharaId = 7, Level = 12 } };
             Sprite loaded = null;
             ResourceManager.I.CharaSpriteHolder.LoadAndCache(7, sprite => loaded = sprite, false);

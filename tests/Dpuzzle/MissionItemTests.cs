@@ -45,7 +45,7 @@ namespace Tests.Dpuzzle
         [Fact]
         public void RowShowsAchievedMissionAndReceivesIt()
         {
-            GameUITests.Serve("item_coin", "mission_banner");
+            AssetBundleTests.Serve("item_coin", "mission_banner");
             Fields.Set(SoundManager.I, "seClips", Enumerable.Range(0, 20).Select(i => new AudioClip { name = "se" + i }).ToArray());
             var row = Row();
             int received = 0, removed = 0;
@@ -98,6 +98,20 @@ namespace Tests.Dpuzzle
             Assert.False(Active(row, "rootExcludeBackground"));
             AssetBundleTests.Until(() => background.enabled);
             Assert.Equal("mission_banner", background.sprite.name);
+        }
+
+        [Fact]
+        public void RowShowsItsBackgroundFromTheGameServer()
+        {
+            AssetBundleTests.Serve("mission_bg_daily");
+            var row = Row();
+            var mission = NewMission(3, MissionState.NotAchieved);
+            mission.BackgroundAssetName = "mission_bg_daily";
+
+            row.Set(mission, MissionDialog.UIMissionType.Daily);
+            Assert.False(row.gameObject.activeSelf);
+            AssetBundleTests.Until(() => row.gameObject.activeSelf);
+            Assert.Equal("mission_bg_daily", Fields.Get<Image>(row, "backgroundImage").sprite.name);
         }
 
         [Fact]

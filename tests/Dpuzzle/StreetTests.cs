@@ -218,7 +218,7 @@ namespace Tests.Dpuzzle
         [Fact]
         public void AttractionPanelShowsGuideAndNameAndMovesToTheLocation()
         {
-            GameUITests.Serve("map_attraction_name_0007");
+            AssetBundleTests.Serve("map_attraction_name_0007");
             var save = GlobalDataManager.I.AttractionSaveData;
             (save.LastGuideId, save.LastAttractionId, save.LastLocationId) = (3, 7, 2);
             Child<Transform>(Fields.Get<Transform>(StreetManager.I, "locationRoot"), "location_2").position = new Vector3(40f, 0f, 0f);
