@@ -53,13 +53,14 @@ namespace Example
                 // URL, then the manifest of the hash the server tells.
                 server.Assets["mission_bg_daily"] = "Sprite";
                 server.Assets["item_coin"] = "Sprite";
+                server.Assets["chara_icon_7"] = "Sprite";
                 AssetBundleLoader.I.assetBaseUrl = server.AssetUrl;
                 AssetBundleLoader.I.LoadManifest(server.ManifestHash);
 
                 // A mission row of the missions dialog, built as its prefab would be.
                 var row = Host.Build<MissionItem>();
                 row.gameObject.SetActive(true);
-                row.Set(new Mission { Id = 1, Name = "Clear {0} stages", RequiredCount = 10, CurrentCount = 4, RewardItem = new Item { Type = ItemType.Coin, Amount = 100 },
+                row.Set(new Mission { Id = 1, Name = "Clear {0} stages", RequiredCount = 10, CurrentCount = 10, State = MissionState.Achieved, RewardItem = new Item { Type = ItemType.Coin, Amount = 100 },
                     BackgroundAssetName = "mission_bg_daily", ExpireTimestamp = GlobalDataManager.I.Time.Now.AddHours(5).ToString("o") }, MissionDialog.UIMissionType.Daily);
                 Func<string, string> shown = part => row.transform.Find(part).GetComponent<Text>().text;
                 Console.WriteLine("Mission row: " + shown("missionText") + " | " + shown("guageText") + " | " + shown("remainingTimeText")
@@ -68,6 +69,17 @@ namespace Example
                 var reward = row.transform.Find("rewardRoot/ItemIcon/Icon").GetComponent<Image>();
                 Until(() => background.sprite != null && reward.sprite != null);
                 Console.WriteLine("Mission row art from " + server.AssetUrl + ": background " + background.sprite.name + ", reward " + reward.sprite.name);
+                // The receive button's click: its sound, a blank clip while the sound art is missing.
+                row.OnClickReceive();
+                Console.WriteLine("Receive clicked: sound " + SoundManager.I.GetComponent<AudioSource>().played[0].name + " played");
+
+                // The footer's own-chara icon shows the saved user's chara once its sprite arrives.
+                var footerIcon = Host.Build<MyTsumIcon>();
+                footerIcon.gameObject.SetActive(true);
+                GlobalDataManager.I.User = new User { CharaId = 7, MyChara = new UserChara { CharaId = 7, Level = 12 } };
+                var charaImage = footerIcon.transform.Find("iconImage").GetComponent<Image>();
+                Until(() => charaImage.enabled);
+                Console.WriteLine("Footer icon: " + charaImage.sprite.name + " " + footerIcon.transform.Find("tsumLevelText").GetComponent<Text>().text);
             }
 
             // The framework's logger, through its default handler to the engine's console.

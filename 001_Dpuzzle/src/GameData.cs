@@ -20,8 +20,12 @@ public class GameData
         return user;
     }
 
+    /// <summary>
+    /// Keeps the user, and updates the own-chara icons once the user's chara sprite is loaded.
+    /// </summary>
     public void SaveUser(User user)
     {
         this.user = user;
+        ResourceManager.I.CharaSpriteHolder.LoadAndCache(user.CharaId, sprite => CommonUIManager.I.UpdateMyTsumIcon(), true);
     }
 }

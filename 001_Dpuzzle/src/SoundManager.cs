@@ -20,9 +20,22 @@ public class SoundManager : Singleton<SoundManager>
         seSource = gameObject.AddComponent<AudioSource>();
     }
 
+    /// <summary>
+    /// The clip at the id; where the list holds none (only a scene fills it, and the sound art is
+    /// missing), a blank clip named after the id.
+    /// </summary>
+    private AudioClip Clip(uint id)
+    {
+        if (seClips != null && id < seClips.Length && seClips[id] != null)
+        {
+            return seClips[id];
+        }
+        return AudioClip.Create("se" + id, 1, 1, 44100, false);
+    }
+
     public void PlaySE(uint id)
     {
-        seSource.PlayOneShot(seClips[id]);
+        seSource.PlayOneShot(Clip(id));
     }
 
     /// <summary>
@@ -38,12 +51,12 @@ public class SoundManager : Singleton<SoundManager>
         seSource.pitch = pitch;
         if (loop)
         {
-            seSource.clip = seClips[id];
+            seSource.clip = Clip(id);
             seSource.volume = volume;
             seSource.loop = true;
             seSource.Play();
             return;
         }
-        seSource.PlayOneShot(seClips[id], volume);
+        seSource.PlayOneShot(Clip(id), volume);
     }
 }

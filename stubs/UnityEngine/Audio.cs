@@ -6,6 +6,11 @@ namespace UnityEngine
 {
     public class AudioClip : Object
     {
+        /// <summary>A blank clip of that name: no samples are kept, there being no sound device.</summary>
+        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
+        {
+            return new AudioClip { name = name };
+        }
     }
 
     public sealed class AudioSource : Behaviour

@@ -147,7 +147,6 @@ namespace Tests.Dpuzzle
         [Fact]
         public void RewardDialogSplitsTabsScrollsAndCloses()
         {
-            Fields.Set(SoundManager.I, "seClips", Enumerable.Range(0, 20).Select(i => new AudioClip { name = "se" + i }).ToArray());
             var dialog = Host.Build<UIBingoEventRewardDialog>();
             var tabs = new[] { new UIBingoEventRewardDialog.TabUI(), new UIBingoEventRewardDialog.TabUI() };
             foreach (var tab in tabs)

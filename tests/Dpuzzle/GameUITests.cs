@@ -40,21 +40,18 @@ namespace Tests.Dpuzzle
         }
 
         [Fact]
-        public void FooterIconShowsOwnCharaAfterUpdateEvent()
+        public void FooterIconShowsOwnCharaOnceTheSavedUsersCharaLoads()
         {
             AssetBundleTests.Serve("chara_icon_7");
-            GlobalDataManager.I.User = new User { CharaId = 7, MyChara = new UserChara { CharaId = 7, Level = 12 } };
-            Sprite loaded = null;
-            ResourceManager.I.CharaSpriteHolder.LoadAndCache(7, sprite => loaded = sprite, false);
-            AssetBundleTests.Until(() => loaded != null);
             var icon = Host.Build<MyTsumIcon>();
             icon.gameObject.SetActive(true);
             var image = Fields.Get<Image>(icon, "iconImage");
-            Assert.False(image.enabled);
 
-            CommonUIManager.I.UpdateMyTsumIcon();
-            Assert.True(image.enabled);
-            Assert.Same(loaded, image.sprite);
+            GlobalDataManager.I.User = new User { CharaId = 7, MyChara = new UserChara { CharaId = 7, Level = 12 } };
+            Assert.False(image.enabled);
+            AssetBundleTests.Until(() => image.enabled);
+            Assert.Equal("chara_icon_7", image.sprite.name);
+            Assert.Same(ResourceManager.I.CharaSpriteHolder.GetCharaSprite(7), image.sprite);
             Assert.Equal("Lv.12", Fields.Get<Text>(icon, "tsumLevelText").text);
         }
 

@@ -46,7 +46,6 @@ namespace Tests.Dpuzzle
         public void RowShowsAchievedMissionAndReceivesIt()
         {
             AssetBundleTests.Serve("item_coin", "mission_banner");
-            Fields.Set(SoundManager.I, "seClips", Enumerable.Range(0, 20).Select(i => new AudioClip { name = "se" + i }).ToArray());
             var row = Row();
             int received = 0, removed = 0;
             var mission = NewMission(1, MissionState.Achieved);

@@ -25,7 +25,6 @@ namespace Tests.Dpuzzle
         {
             Host.Reset();
             NetworkManager.I.serverUrl = server.Url;
-            Fields.Set(SoundManager.I, "seClips", Enumerable.Range(0, 20).Select(i => new AudioClip { name = "se" + i }).ToArray());
             var common = Host.Build<CommonUIManager>();
             var outGame = Host.Build<OutGameUI>();
             Fields.Set(Fields.Get<UIFriendWindow>(outGame.Footer, "friendWindow"), "pages", new[] { new GameObject("list"), new GameObject("create") });
