@@ -24,6 +24,12 @@ namespace Example
                 reply => Console.WriteLine("Event logged: status " + reply.status + ", " + reply.message));
             Host.Run(2);
 
+            // The tracking plug-in's start hands its option to the tracking SDK, whose native side
+            // the host then lets complete.
+            Galtavex.Tracking.Start(new Galtavex.Common.FoxTrackOption { buid = "uid_player1", redirectURL = "example://home",
+                onComplete = () => Console.WriteLine("Tracking completed: onComplete ran") });
+            co.cyberz.fox.Tracking.CompleteTracking();
+
             // The same SDK on the iOS device stand-in, whose native side lists what it was called with.
             Host.Reset();
             Application.platform = RuntimePlatform.IPhonePlayer;

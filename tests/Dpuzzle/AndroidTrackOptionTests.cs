@@ -1,5 +1,7 @@
+using Galtavex;
 using Galtavex.Android;
 using Galtavex.Common;
+using UnityEngine;
 using Xunit;
 
 namespace Tests.Dpuzzle
@@ -7,17 +9,25 @@ namespace Tests.Dpuzzle
     /// <summary>J24: the tracking option built on the Java co.cyberz.fox.FoxTrackOption.</summary>
     public class AndroidTrackOptionTests
     {
+        static readonly AndroidJavaClass Native = new AndroidJavaClass("co.cyberz.fox.Tracking");
+
         [Fact]
-        public void OptionReachesJavaAndCompletionComesBack()
+        public void StartHandsTheOptionToTheSdkAndCompletionComesBack()
         {
             int completions = 0;
             var option = new FoxTrackOption { buid = "user1", redirectURL = "app://back", optout = true, onComplete = () => completions++ };
-            var java = new AndroidTrackOptionClient(option).getAndroidTrackOptionClient();
+            Application.platform = RuntimePlatform.IPhonePlayer;
+            Tracking.Start(option);
+            Assert.Null(Native.GetStatic<AndroidJavaObject>("option"));
+
+            Application.platform = RuntimePlatform.Android;
+            Tracking.Start(option);
+            var java = Native.GetStatic<AndroidJavaObject>("option");
             Assert.Equal("user1", java.Get<string>("buid"));
             Assert.Equal("app://back", java.Get<string>("redirectUrl"));
             Assert.True(java.Get<bool>("optOut"));
 
-            java.Call("CompleteTracking");
+            Native.CallStatic("CompleteTracking");
             Assert.Equal(1, completions);
         }
 
