@@ -23,6 +23,10 @@ namespace Example
             SYMETRO.LogEvent(SetRoleEvent.Create("server1", "uid_player1", "Hero", "game-uid-1", "role1"),
                 reply => Console.WriteLine("Event logged: status " + reply.status + ", " + reply.message));
             Host.Run(2);
+            // A purchase with no callbacks set: billing is unpaid and nothing answers.
+            SYMETRO.RequestPurchase("server1", "role1", "Hero", "coins_100", SkuType.INAPP);
+            Host.Run(2);
+            Console.WriteLine("Purchase requested with no callbacks: no reply");
 
             // The tracking plug-in's start hands its option to the tracking SDK, whose native side
             // the host then lets complete.
@@ -35,6 +39,7 @@ namespace Example
             Application.platform = RuntimePlatform.IPhonePlayer;
             SYMETRO.Init("example-game", "example-secret");
             SYMETRO.Login("login_bg.png", reply => Console.WriteLine("Logged in on iOS as " + reply.uid), "player2", "password");
+            SYMETRO.LogEvent(LevelUpEvent.Create("server1", "5"), reply => Console.WriteLine("Event logged on iOS: " + reply.message));
             Console.WriteLine("HasPurchaseCache: " + SYMETRO.HasPurchaseCache());
             Host.Run(2);
             foreach (var call in IOSDevice.Calls)

@@ -39,6 +39,13 @@ namespace Tests.Sdk
             Assert.IsAssignableFrom<IOSGameObject>(GameObject.Find("JalriZo").GetComponent<JalriZoGameObject>());
             Assert.Equal("uid_alice", Assert.Single(logins).uid);
             Assert.Equal("sku1", Assert.Single(beforePurchases).productId);
+
+            // An event's reply names it, or counts a dictionary's parameters.
+            var events = new List<IEventResponse>();
+            SYMETRO.LogEvent(SetRoleEvent.Create("s1", "r1", "hero", "g1", "role1"), events.Add);
+            SYMETRO.LogEvent(new Dictionary<string, object> { { "stage", 3L }, { "time", "10:30" } }, events.Add);
+            Host.Step();
+            Assert.Equal(new[] { "logged SYMETROSetRoleEvent", "logged 2 parameters" }, events.Select(e => e.message));
         }
     }
 }

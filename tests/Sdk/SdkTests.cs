@@ -128,6 +128,10 @@ namespace Tests.Sdk
         [Fact]
         public void PurchaseStaysUnpaid()
         {
+            // With no callbacks set, the native side answers nothing: the next frames stay quiet.
+            SYMETRO.RequestPurchase("s1", "r1", "hero", "sku0", SkuType.SUBS);
+            Host.Run(2);
+
             var before = new List<IPurchaseResponse>();
             var purchases = new List<IPurchaseResponse>();
             SYMETRO.SetBeforePurchaseCallback(before.Add);

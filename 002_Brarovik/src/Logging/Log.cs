@@ -405,8 +405,8 @@ namespace Brarovik.Logging
         }
 
         /// <summary>
-        /// These param methods have empty bodies; their Conditional attributes also remove the call
-        /// sites and their argument expressions.
+        /// The Conditional attributes of these param methods remove the call sites and their
+        /// argument expressions.
         /// </summary>
         [System.Diagnostics.Conditional("BRAROVIK_LOG")]
         [System.Diagnostics.Conditional("BRAROVIK_LOG_PARAM")]

@@ -117,10 +117,47 @@ void _JalriZoAddBindAccountCallback(int callbackId)
     Record("AddBindAccountCallback", 1, Number(callbackId));
 }
 
+// The reply's message names the event's modelName, or else counts its parameters (the keys of
+// the JSON object), as the Android stand-in does.
 void _JalriZoLogEvent(int callbackId, const char *eventString)
 {
+    char fields[512];
+    const char *name = strstr(eventString, "\"modelName\":\"");
+    int depth = 0, quoted = 0, count = 0;
     Record("LogEvent", 2, Number(callbackId), eventString);
-    Reply("OnSYMETROLogEventComplete", callbackId, 1, "\"errcode\":0");
+    if (name)
+    {
+        name += strlen("\"modelName\":\"");
+        snprintf(fields, sizeof fields, "\"message\":\"logged %.*s\",\"errcode\":0", (int)strcspn(name, "\""), name);
+    }
+    else
+    {
+        for (const char *c = eventString; *c; c++)
+        {
+            if (quoted && *c == '\\' && c[1])
+            {
+                c++;
+            }
+            else if (*c == '"')
+            {
+                quoted = !quoted;
+            }
+            else if (!quoted && (*c == '{' || *c == '['))
+            {
+                depth++;
+            }
+            else if (!quoted && (*c == '}' || *c == ']'))
+            {
+                depth--;
+            }
+            else if (!quoted && depth == 1 && *c == ':')
+            {
+                count++;
+            }
+        }
+        snprintf(fields, sizeof fields, "\"message\":\"logged %d parameters\",\"errcode\":0", count);
+    }
+    Reply("OnSYMETROLogEventComplete", callbackId, 1, fields);
 }
 
 void _JalriZoSetShareClickCallback(int callbackId)

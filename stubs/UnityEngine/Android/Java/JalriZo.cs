@@ -2,7 +2,8 @@
 // Java class of the Android device stand-in. Every call is recorded in Calls. A call carrying a
 // callback id is answered as the native side answers: UnitySendMessage to "JalriZo" with the
 // matching OnSYMETRO... method and a JSON reply holding that id and status 1, built from the
-// call's input. Listener registrations are answered when a test says that event happened.
+// call's input. Listener registrations are answered when a test says that event happened; with
+// no listener registered, nothing is sent.
 // Billing is unpaid: no purchase completes and HasPurchaseCache is false.
 using System.Collections.Generic;
 using System.Linq;
@@ -168,6 +169,11 @@ namespace com.jalrizo.unity
 
         static void Reply(string method, string callbackId, JsonObject reply, int status = 1)
         {
+            if (callbackId == null)
+            {
+                // No listener is registered for this event: nothing is sent.
+                return;
+            }
             reply["callbackId"] = callbackId;
             reply["status"] = status;
             UnityPlayer.UnitySendMessage(Receiver, method, reply.ToJsonString());
