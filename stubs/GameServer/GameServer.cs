@@ -84,14 +84,15 @@ namespace Stubs
                 }
                 string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
                 string call = context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath;
-                bool asset = call.StartsWith("GET " + AssetPath);
+                string assetCall = "GET " + AssetPath;
+                bool asset = call.StartsWith(assetCall);
                 int status = 200;
                 byte[] bytes;
                 lock (this)
                 {
                     try
                     {
-                        bytes = asset ? Bundle(call.Substring(("GET " + AssetPath).Length)) : Encoding.UTF8.GetBytes(Answer(call, body).ToJsonString());
+                        bytes = asset ? Bundle(call.Substring(assetCall.Length)) : Encoding.UTF8.GetBytes(Answer(call, body).ToJsonString());
                     }
                     catch (Exception e)
                     {
@@ -140,20 +141,20 @@ namespace Stubs
             }
         }
 
-        /// <summary>The bundle file "name.ext": the manifest's, or the one of the asset of that name.</summary>
+        /// <summary>The bundle file "name.ext": the one of the asset of that name, or the manifest's.</summary>
         byte[] Bundle(string file)
         {
-            var manifest = Manifest();
-            if (file == Hash(manifest) + BundleExt)
-            {
-                return manifest;
-            }
             string name = file.EndsWith(BundleExt) ? file.Substring(0, file.Length - BundleExt.Length) : null;
-            if (name == null || !Assets.ContainsKey(name))
+            if (name != null && Assets.ContainsKey(name))
+            {
+                return Placeholder(name);
+            }
+            var manifest = Manifest();
+            if (name != Hash(manifest))
             {
                 throw new KeyNotFoundException("no such bundle: " + file);
             }
-            return Placeholder(name);
+            return manifest;
         }
 
         byte[] Placeholder(string name)
