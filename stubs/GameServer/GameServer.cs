@@ -5,7 +5,8 @@
 // is a bundle in the engine stand-in's format holding one blank placeholder, and the manifest
 // bundle lists each bundle with a hash of its bytes.
 // Its own rules: a bought item costs the building's price in coins and gives the chara one level
-// (one exp) and one parade point.
+// (one exp) and one parade point. A purchase answers the whole user: coins, the chara the user
+// chose (CharaId) and, as MyChara, the user chara of that chara as it stands after the purchase.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,6 +36,8 @@ namespace Stubs
         public string AssetUrl => Url + AssetPath;
 
         public int Coin = 1000;
+        /// <summary>The chara the user chose as their own.</summary>
+        public int CharaId;
         public int ParadePoint;
         public int TutorialStep;
         public readonly JsonArray Friends = new JsonArray();
@@ -129,7 +132,7 @@ namespace Stubs
                     chara["Level"] = (int)chara["Level"] + buyCount;
                     return new JsonObject
                     {
-                        ["User"] = new JsonObject { ["Coin"] = Coin },
+                        ["User"] = new JsonObject { ["Coin"] = Coin, ["CharaId"] = CharaId, ["MyChara"] = UserCharas.Values.FirstOrDefault(c => (int)c["CharaId"] == CharaId)?.DeepClone() },
                         ["UserParadePoint"] = ParadePoint,
                         ["TutorialStep"] = TutorialStep,
                         ["AddExp"] = buyCount,

@@ -81,6 +81,12 @@ namespace Tests.Dpuzzle
         [Fact]
         public void QuestWindowBuysAtABuildingAndSendsTheCharaShopping()
         {
+            AssetBundleTests.Serve("chara_icon_50");
+            var icon = Host.Build<MyTsumIcon>();
+            icon.gameObject.SetActive(true);
+            server.CharaId = 50;
+            server.UserCharas[20] = new JsonObject { ["Id"] = 20, ["CharaId"] = 50, ["Level"] = 4 };
+            GlobalDataManager.I.Data.SaveUser(new User { Coin = 1000, CharaId = 50, MyChara = new UserChara { Id = 20, CharaId = 50, Level = 4 } });
             SaveChara();
             ui.Open(tsum);
             Assert.Equal("Mic\nkey", Text("title"));
@@ -100,6 +106,8 @@ namespace Tests.Dpuzzle
             Assert.Equal(760, GlobalDataManager.I.Data.GetUser().Coin);
             Assert.Equal(6, GlobalDataManager.I.Data.UserChara.Get(30).Level);
             Assert.Equal(2, GlobalDataManager.I.Data.UserParadePoint);
+            Assert.Equal("chara_icon_50", Fields.Get<Image>(icon, "iconImage").sprite.name);
+            Assert.Equal("Lv.4", Fields.Get<Text>(icon, "tsumLevelText").text);
             Assert.Equal(new[] { 2, 2, 4, 6, 2 }, new[] { tsum.addExp, tsum.paradePoint, tsum.prevLevel, tsum.nextLevel, tsum.matchPoint });
             Assert.Equal("consume: 240 Coin -> 2 StreetExpItem", TalkingDataLogic.Instance.Sent.Last());
             Assert.Contains(new KeyValuePair<int, CharaModelFaceType>(30, CharaModelFaceType.Sad),
