@@ -1,3 +1,6 @@
+using System;
+using System.Collections;
+using System.Reflection;
 using Brarovik.Plugins;
 using UnityEngine;
 using Xunit;
@@ -69,6 +72,58 @@ namespace Tests.Brarovik
             Assert.Contains("android.graphics.Rect.unflattenFromString", e.StackTrace);
 
             Assert.NotNull(unflatten.Call(statics, "0 0 1 1"));
+        }
+
+        [Fact]
+        public void AJavaObjectPassedAsAWrapperStaysTheCallersOwn()
+        {
+            var rect = new AndroidJavaObject(Rect, 0, 0, 10, 20);
+            var width = new CachedJavaObject(Rect, 0, 0, 1, 1).CreateMethodCache<int>("width");
+            int Width() => width.Call(rect);
+            Assert.Equal(10, Width());
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.Equal(10, Width());
+        }
+
+        [Fact]
+        public void AMemberOfATypeWithNoWrapperIsToldAndNotCached()
+        {
+            var bytes = new CachedJavaClassObject("java.lang.Byte");
+            Assert.Throws<Exception>(() => bytes.JavaClass.CreateFieldCache<sbyte>("MAX_VALUE", true));
+            Assert.Equal(8, bytes.JavaClass.CreateFieldCache<int>("SIZE", true).GetField(bytes));
+            Assert.Throws<Exception>(() => bytes.CreateStaticMethodCache<sbyte>("parseByte", typeof(string)));
+            Assert.NotNull(bytes.CreateStaticMethodCache<int>("hashCode", typeof(sbyte)));
+        }
+
+        [Fact]
+        public void ArraysReadAndWrittenOftenLeaveNoReferenceBehind()
+        {
+            var info = new CachedJavaObject("android.content.pm.PackageInfo");
+            var permissions = info.JavaClass.CreateFieldCache<string[]>("requestedPermissions", false);
+            var build = new CachedJavaClassObject("android.os.Build");
+            var abis = build.JavaClass.CreateFieldCache<string[]>("SUPPORTED_ABIS", true);
+            var timeZone = new CachedJavaClassObject("java.util.TimeZone");
+            var zones = timeZone.CreateStaticMethodCache<string[]>("getAvailableIDs");
+            void ReadAndWrite()
+            {
+                permissions.SetField(info, new[] { "android.permission.CAMERA" });
+                Assert.Equal(new[] { "android.permission.CAMERA" }, permissions.GetField(info));
+                abis.SetField(build, new[] { "x86_64" });
+                Assert.Equal(new[] { "x86_64" }, abis.GetField(build));
+                Assert.NotNull(zones.Call(timeZone));
+            }
+            ReadAndWrite();
+            int live = LiveReferences();
+            ReadAndWrite();
+            Assert.Equal(live, LiveReferences());
+        }
+
+        /// <summary>The device's one table of JNI references.</summary>
+        static int LiveReferences()
+        {
+            var refs = typeof(AndroidJNI).Assembly.GetType("UnityEngine.JavaDevice").GetField("refs", BindingFlags.NonPublic | BindingFlags.Static);
+            return ((ICollection)refs.GetValue(null)).Count;
         }
     }
 }

@@ -88,6 +88,8 @@ namespace Brarovik.Plugins {
                             javaField = new JavaStaticDoubleField (this, name, fieldId);
                         } else if (typeof(char) == t) {
                             javaField = new JavaStaticCharField (this, name, fieldId);
+                        } else {
+                            throw new Exception("Unknown Return Type : " + t);
                         }
                     } else if (typeof(string) == t) {
                         javaField = new JavaStaticStringField (this, name, fieldId);
@@ -118,6 +120,8 @@ namespace Brarovik.Plugins {
                             javaField = new JavaDoubleField (this, name, fieldId);
                         } else if (typeof(char) == t) {
                             javaField = new JavaCharField (this, name, fieldId);
+                        } else {
+                            throw new Exception("Unknown Return Type : " + t);
                         }
                     } else if (typeof(string) == t) {
                         javaField = new JavaStringField(this, name, fieldId);
@@ -235,6 +239,8 @@ namespace Brarovik.Plugins {
                             javaMethod = new JavaStaticDoubleMethod (this, name, signature, argsarr, method_id);
                         } else if (typeof (char) == t) {
                             javaMethod = new JavaStaticCharMethod (this, name, signature, argsarr, method_id);
+                        } else {
+                            throw new Exception("Unknown Return Type : " + t);
                         }
                     }else if (typeof(string) == t) {
                         javaMethod = new JavaStaticStringMethod (this, name, signature, argsarr, method_id);
@@ -265,6 +271,8 @@ namespace Brarovik.Plugins {
                             javaMethod = new JavaDoubleMethod (this, name, signature, argsarr, method_id);
                         } else if (typeof (char) == t) {
                             javaMethod = new JavaCharMethod (this, name, signature, argsarr, method_id);
+                        } else {
+                            throw new Exception("Unknown Return Type : " + t);
                         }
                     } else if (typeof(string) == t) {
                         javaMethod = new JavaStringMethod (this, name, signature, argsarr, method_id);

@@ -68,7 +68,11 @@ namespace Brarovik.Plugins
 
         public void Dispose()
         {
-            mJavaObject.Dispose();
+            if ( mJavaObject != null )
+            {
+                mJavaObject.Dispose();
+            }
+            GC.SuppressFinalize( this );
         }
 
         public IntPtr GetJavaPtr( bool isClass )
@@ -103,12 +107,14 @@ namespace Brarovik.Plugins
         }
 
         /// <summary>
-        /// Each conversion builds a new wrapper that owns obj, so disposing the wrapper also
-        /// disposes obj.
+        /// Each conversion builds a new wrapper around obj. Disposing the wrapper also disposes obj,
+        /// but the wrapper is never finalized, so a dropped one leaves obj to its caller.
         /// </summary>
         public static implicit operator CachedJavaObject( AndroidJavaObject obj )
         {
-            return new CachedJavaObject( obj );
+            var wrapper = new CachedJavaObject( obj );
+            GC.SuppressFinalize( wrapper );
+            return wrapper;
         }
     }
 }

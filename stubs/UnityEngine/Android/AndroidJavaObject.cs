@@ -90,8 +90,11 @@ namespace UnityEngine
             return rawClass;
         }
 
+        /// <summary>Deletes the object's and class's references: a later JNI call on them fails.</summary>
         public void Dispose()
         {
+            JavaDevice.DeleteRef(rawObject);
+            JavaDevice.DeleteRef(rawClass);
         }
 
         /// <summary>Wraps a JNI local reference and deletes it.</summary>

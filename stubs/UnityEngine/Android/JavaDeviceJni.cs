@@ -19,7 +19,7 @@ namespace UnityEngine
 
         static readonly Dictionary<Type, string> primitives = new Dictionary<Type, string>
         {
-            { typeof(void), "V" }, { typeof(bool), "Z" }, { typeof(byte), "B" }, { typeof(char), "C" },
+            { typeof(void), "V" }, { typeof(bool), "Z" }, { typeof(byte), "B" }, { typeof(sbyte), "B" }, { typeof(char), "C" },
             { typeof(short), "S" }, { typeof(int), "I" }, { typeof(long), "J" }, { typeof(float), "F" },
             { typeof(double), "D" }, { typeof(string), "Ljava/lang/String;" }, { typeof(object), ObjectDescriptor },
             { typeof(AndroidJavaObject), ObjectDescriptor }, { typeof(AndroidJavaClass), "Ljava/lang/Class;" },

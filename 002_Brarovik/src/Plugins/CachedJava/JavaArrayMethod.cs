@@ -39,10 +39,13 @@ namespace Brarovik.Plugins.CachedJava
         {
             System.IntPtr ptr = AndroidJNI.CallObjectMethod(objPtr, FieldPtr, javaArgsArray);
             // A zero pointer means Java returned null, so the result is default(ReturnType), which
-            // is null for an array type.
-            return ((ptr != System.IntPtr.Zero)
+            // is null for an array type. The local reference is deleted once the elements are
+            // copied out.
+            ReturnType array = ((ptr != System.IntPtr.Zero)
                 ? (ReturnType) AndroidJNIHelper.ConvertFromJNIArray<ReturnType>(ptr)
                 : default(ReturnType));
+            AndroidJNI.DeleteLocalRef(ptr);
+            return array;
         }
 
         public ReturnType Call(CachedJavaObject obj)
@@ -161,9 +164,11 @@ namespace Brarovik.Plugins.CachedJava
             // Uses the static JNI entry point; a null Java result maps to default(ReturnType) as
             // in the instance form.
             System.IntPtr ptr = AndroidJNI.CallStaticObjectMethod(objPtr, FieldPtr, javaArgsArray);
-            return ((ptr != System.IntPtr.Zero)
+            ReturnType array = ((ptr != System.IntPtr.Zero)
                 ? (ReturnType) AndroidJNIHelper.ConvertFromJNIArray<ReturnType>(ptr)
                 : default(ReturnType));
+            AndroidJNI.DeleteLocalRef(ptr);
+            return array;
         }
     }
 }

@@ -510,18 +510,22 @@ namespace Brarovik.Plugins.CachedJava
             IntPtr ptr = AndroidJNI.GetObjectField(obj.GetJavaPtr(false), FieldPtr);
             // A null Java array gives default(ArrayType), which is null. The double cast through
             // object is needed because the compiler cannot prove the generic result converts
-            // directly.
-            return ptr != IntPtr.Zero ?
+            // directly. The local reference is deleted once the elements are copied out.
+            ArrayType array = ptr != IntPtr.Zero ?
                 (ArrayType)(object)AndroidJNIHelper.ConvertFromJNIArray<ArrayType>(ptr) :
                 default(ArrayType);
+            AndroidJNI.DeleteLocalRef(ptr);
+            return array;
         }
 
         public void SetField(CachedJavaObject obj, ArrayType val)
         {
             // ConvertToJNIArray creates a new Java array holding a copy of the managed elements,
-            // so later changes to val do not reach Java.
+            // so later changes to val do not reach Java. The field keeps the array; its local
+            // reference is deleted.
             IntPtr ptr = AndroidJNIHelper.ConvertToJNIArray(val as Array);
             AndroidJNI.SetObjectField(obj.GetJavaPtr(false), FieldPtr, ptr);
+            AndroidJNI.DeleteLocalRef(ptr);
         }
     }
 
@@ -543,15 +547,18 @@ namespace Brarovik.Plugins.CachedJava
         public ArrayType GetField(CachedJavaObject obj)
         {
             IntPtr ptr = AndroidJNI.GetStaticObjectField(obj.GetJavaPtr(true), FieldPtr);
-            return ptr != IntPtr.Zero ?
+            ArrayType array = ptr != IntPtr.Zero ?
                 (ArrayType)(object)AndroidJNIHelper.ConvertFromJNIArray<ArrayType>(ptr) :
                 default(ArrayType);
+            AndroidJNI.DeleteLocalRef(ptr);
+            return array;
         }
 
         public void SetField(CachedJavaObject obj, ArrayType val)
         {
             IntPtr ptr = AndroidJNIHelper.ConvertToJNIArray(val as Array);
             AndroidJNI.SetStaticObjectField(obj.GetJavaPtr(true), FieldPtr, ptr);
+            AndroidJNI.DeleteLocalRef(ptr);
         }
     }
 }
