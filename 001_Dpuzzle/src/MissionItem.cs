@@ -325,6 +325,8 @@ public class MissionItem : MonoBehaviour
 
 		if (State == MissionState.Achieved)
 			marker.ChangeMarkerName(CommonUIManager.MarkerName.MapMissionDialogDailyMissionContentsComplete);
+		else
+			marker.ChangeMarkerName(CommonUIManager.MarkerName.MapMissionDialogDailyMissionContents);
 
 		SetGuage(mission.CurrentCount, mission.RequiredCount);
 
@@ -472,7 +474,7 @@ public class MissionItem : MonoBehaviour
 						// values.
 						SetRewardGetFade();
 					}
-					if (base.gameObject != null)
+					if (this != null)
 					{
 						base.gameObject.SetActiveCheck(true);
 					}
@@ -488,7 +490,7 @@ public class MissionItem : MonoBehaviour
 						backgroundImage.sprite = defaultSprite;
 						SetRewardGetFade();
 					}
-					if (base.gameObject != null)
+					if (this != null)
 					{
 						base.gameObject.SetActiveCheck(true);
 					}

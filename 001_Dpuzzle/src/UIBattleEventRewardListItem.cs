@@ -152,7 +152,7 @@ public class UIBattleEventRewardListItem : MonoBehaviour
                 }
 
                 // Unity's equality reports a destroyed object as null.
-                if (this.gameObject == null)
+                if (this == null)
                 {
                     return;
                 }

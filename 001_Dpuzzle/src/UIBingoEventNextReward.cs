@@ -46,6 +46,10 @@ public class UIBingoEventNextReward : MonoBehaviour {
             completeImage.SetEnableCheck(false);
             eventFinishImage.SetEnableCheck(false);
 
+            // The icons of an earlier Set give way to this reward's.
+            foreach (Transform child in rewardRoot) {
+                Destroy(child.gameObject);
+            }
             for (var i = 0; i < nextReward.Items.Length; i++) {
                 var itemIcon = ItemIcon.Create(rewardRoot);
                 itemIcon.SetItem(nextReward.Items[i], RewardItemSize, true, ItemIcon.TextPlacement.OnIcon);

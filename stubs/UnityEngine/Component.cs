@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Component, Behaviour and MonoBehaviour (Unity engine stand-in, see
 // README.md): the engine's messages (Awake, OnEnable, Start, Update, OnDisable) are called by
-// name through reflection, and coroutines run as frames pass.
+// name through reflection, and coroutines run as frames pass. A destroyed component's gameObject
+// throws MissingReferenceException, as Unity's does.
 using System;
 using System.Collections;
 using System.Reflection;
@@ -13,7 +14,14 @@ namespace UnityEngine
 
         public GameObject gameObject
         {
-            get { return owner; }
+            get
+            {
+                if (destroyed)
+                {
+                    throw new MissingReferenceException("The object of type '" + GetType().Name + "' has been destroyed but you are still trying to access it.");
+                }
+                return owner;
+            }
             internal set { owner = value; name = value.name; }
         }
 
@@ -24,6 +32,13 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive = false) => owner.GetComponentInChildren<T>(includeInactive);
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => owner.GetComponentsInChildren<T>(includeInactive);
+    }
+
+    public class MissingReferenceException : SystemException
+    {
+        public MissingReferenceException(string message) : base(message)
+        {
+        }
     }
 
     public class Behaviour : Component
@@ -46,7 +61,7 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled => enabledSelf && gameObject.activeInHierarchy;
+        public bool isActiveAndEnabled => !destroyed && enabledSelf && gameObject.activeInHierarchy;
 
         internal void Awaken()
         {

@@ -134,6 +134,8 @@ namespace Tests.Dpuzzle
             Assert.Equal(75f, icons[1].GetComponent<LayoutElement>().minWidth);
             Assert.Equal("x5", icons[1].transform.Find("Amount").GetComponent<Text>().text);
             Assert.False(Get<Image>(next, "completeImage").enabled);
+            next.Set(new BingoEventReward { Items = Coins(7) }, 13, 30, false);
+            Assert.Equal("x7", root.GetComponentsInChildren<ItemIcon>().Single().transform.Find("Amount").GetComponent<Text>().text);
 
             next.Set(null, 30, 30, false);
             Assert.True(Get<Image>(next, "completeImage").enabled);
@@ -200,7 +202,7 @@ namespace Tests.Dpuzzle
         [Fact]
         public void BattleRewardRowsShowLeagueAcrossRows()
         {
-            AssetBundleTests.Serve("grade_gold", "league_gold", "item_coin");
+            AssetBundleTests.Serve("grade_gold", "league_gold", "grade_silver", "league_silver", "item_coin");
             var view = ScrollView<UIBattleEventRewardScrollView>(3);
             var gold = new BattleEventLeague { Name = "Gold", UnopenedText = "(locked)", IsReceivedReward = true, IconBackgroundAsset = "grade_gold", IconAsset = "league_gold" };
             var data = new[]
@@ -230,6 +232,14 @@ namespace Tests.Dpuzzle
             Assert.False(Get<Image>(rows[1], "getFadeImage").enabled || Active(Get<RectTransform>(rows[1], "underLine")));
             Assert.False(Get<Image>(rows[1], "gradeIconImage").enabled);
             Assert.Empty(Get<Transform>(rows[1], "rewardRoot").GetComponentsInChildren<ItemIcon>());
+
+            // The list closes before a row's league icons arrive: the late load leaves it alone.
+            var silver = new BattleEventLeague { Name = "Silver", IconBackgroundAsset = "grade_silver", IconAsset = "league_silver" };
+            Assert.True(rows[1].Setup(new EventRewardsExpandData<BattleEventLeague> { index = 2, originData = silver, count = 1, items = Coins(1) }));
+            Object.Destroy(view.gameObject);
+            Sprite arrived = null;
+            BattleEventUtil.LoadGradeAndLeagueIcon("grade_silver", "league_silver", (grade, league) => arrived = league);
+            AssetBundleTests.Until(() => arrived != null);
         }
 
         [Fact]

@@ -102,7 +102,7 @@ namespace Tests.Dpuzzle
         [Fact]
         public void RowShowsItsBackgroundFromTheGameServer()
         {
-            AssetBundleTests.Serve("mission_bg_daily");
+            var loader = AssetBundleTests.Serve("mission_bg_daily", "mission_bg_special");
             var row = Row();
             var mission = NewMission(3, MissionState.NotAchieved);
             mission.BackgroundAssetName = "mission_bg_daily";
@@ -111,6 +111,16 @@ namespace Tests.Dpuzzle
             Assert.False(row.gameObject.activeSelf);
             AssetBundleTests.Until(() => row.gameObject.activeSelf);
             Assert.Equal("mission_bg_daily", Fields.Get<Image>(row, "backgroundImage").sprite.name);
+
+            // A row destroyed before its background arrives: the late load leaves it alone.
+            var gone = Row();
+            var special = NewMission(4, MissionState.NotAchieved);
+            special.BackgroundAssetName = "mission_bg_special";
+            gone.Set(special, MissionDialog.UIMissionType.Special);
+            Object.Destroy(gone.gameObject);
+            Sprite arrived = null;
+            loader.Load<Sprite>("mission_bg_special", sprite => arrived = sprite);
+            AssetBundleTests.Until(() => arrived != null);
         }
 
         [Fact]
