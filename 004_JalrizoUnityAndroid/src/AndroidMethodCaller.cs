@@ -13,9 +13,9 @@ namespace Jalrizo.Unity.Android
         {
             try
             {
-                // The current activity is looked up on every call.
-                AndroidJavaClass jcPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                AndroidJavaObject jo = jcPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+                // The current activity is looked up on every call and released when the call ends.
+                using AndroidJavaClass jcPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+                using AndroidJavaObject jo = jcPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 
                 //runable相当于java中的runable类
                 jo.Call("runOnUiThread", new AndroidJavaRunnable(() =>
