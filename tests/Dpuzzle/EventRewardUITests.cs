@@ -240,6 +240,7 @@ namespace Tests.Dpuzzle
             Sprite arrived = null;
             BattleEventUtil.LoadGradeAndLeagueIcon("grade_silver", "league_silver", (grade, league) => arrived = league);
             AssetBundleTests.Until(() => arrived != null);
+            Assert.NotNull(arrived);
         }
 
         [Fact]

@@ -121,6 +121,7 @@ namespace Tests.Dpuzzle
             Sprite arrived = null;
             loader.Load<Sprite>("mission_bg_special", sprite => arrived = sprite);
             AssetBundleTests.Until(() => arrived != null);
+            Assert.NotNull(arrived);
         }
 
         [Fact]
