@@ -14,11 +14,11 @@ namespace Jalrizo.Unity.Android
             try
             {
                 // The current activity is looked up on every call and released when the call ends.
-                using AndroidJavaClass jcPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                using AndroidJavaObject jo = jcPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+                using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+                using AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 
                 //runable相当于java中的runable类
-                jo.Call("runOnUiThread", new AndroidJavaRunnable(() =>
+                currentActivity.Call("runOnUiThread", new AndroidJavaRunnable(() =>
                 {
                     // This runs later on the UI thread, outside the surrounding try, so the catch
                     // below does not see its exceptions.
