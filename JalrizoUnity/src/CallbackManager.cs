@@ -116,10 +116,10 @@ namespace Jalrizo.Unity
         private static bool TryCallCallback<T>(Object callback, IResponse response)
              where T : IResponse
         {
-            var result = callback as Action<T>;
-            if (result != null && response is T)
+            var action = callback as Action<T>;
+            if (action != null && response is T)
             {
-                result((T)response);
+                action((T)response);
                 return true;
             }
             return false;

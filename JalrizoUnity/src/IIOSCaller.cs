@@ -29,7 +29,7 @@ namespace Jalrizo.Unity
 
         void SetPurchaseCallback (int callbackId);
 
-        void RequestPurchase (string serverCode, string roldId, string roleName, string skuId);
+        void RequestPurchase (string serverCode, string roleId, string roleName, string skuId);
 
         void SetGuestLoginClickCallback (int callbackId);
 

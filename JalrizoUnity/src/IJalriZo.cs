@@ -9,10 +9,7 @@ namespace Jalrizo.Unity
     /// </summary>
     internal interface IJalriZo
     {
-        /// <summary>
-        /// The parameter spelled sercet is the secret passed to native initialization.
-        /// </summary>
-        void Init (string gameCode, string sercet, string webClientId, string channelId, AndroidIapType androidIapType, string publicKey);
+        void Init (string gameCode, string secret, string webClientId, string channelId, AndroidIapType androidIapType, string publicKey);
 
         void Login (string imageName, Action<ILoginResponse> callback, string account, string password);
 
@@ -41,7 +38,7 @@ namespace Jalrizo.Unity
         /// <summary>
         /// billingType defaults to INAPP, so subscriptions must pass SUBS explicitly.
         /// </summary>
-        void RequestPurchase (string serverCode, string roldId, string roleName, string skuId, SkuType billingType = SkuType.INAPP);
+        void RequestPurchase (string serverCode, string roleId, string roleName, string skuId, SkuType billingType = SkuType.INAPP);
 
         void SetGuestLoginClickCallback (Action<IGuestClickResponse> callback);
 

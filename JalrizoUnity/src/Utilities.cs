@@ -11,14 +11,14 @@ namespace Jalrizo.Unity
         /// </summary>
         public static T GetValueOrDefault<T> (this IDictionary<string, object> dictionary, string key, bool logMessage = true)
         {
-            T tempValue;
+            T value;
 
-            if (! dictionary.TryGetValue<T>(key, out tempValue) && logMessage)
+            if (! dictionary.TryGetValue<T>(key, out value) && logMessage)
             {
                 Debug.Log ("can't found value in dictionary with key: " + key);
             }
 
-            return tempValue;
+            return value;
         }
 
         /// <summary>
