@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Jalrizo.MiniJSON;
-using Jalrizo.Unity.Android;
 
 namespace Jalrizo.Unity
 {
@@ -29,10 +28,9 @@ namespace Jalrizo.Unity
         /// </summary>
         static IAndroidCaller GetAndroidCaller()
         {
-            Assembly dllAssembly = Assembly.Load("Jalrizo.Unity.Android");
-            Type unityPlayerType = dllAssembly.GetType("Jalrizo.Unity.Android.AndroidMethodCaller");
-            IAndroidCaller instance = (IAndroidCaller)Activator.CreateInstance(unityPlayerType);
-            return instance;
+            Assembly assembly = Assembly.Load("Jalrizo.Unity.Android");
+            Type type = assembly.GetType("Jalrizo.Unity.Android.AndroidMethodCaller");
+            return (IAndroidCaller)Activator.CreateInstance(type);
         }
 
         public override void Init(string gameCode, string secret, string webClientId, string channelId, AndroidIapType androidIapType, string androidPublicKey)
@@ -48,7 +46,7 @@ namespace Jalrizo.Unity
                 { "iapType", (int)androidIapType },
                 { "publicKey", androidPublicKey },
             };
-            // The IAP type is sent as its integer value, so reordering AndroidIapType members
+            // The IAP type is sent as its integer value, so renumbering AndroidIapType members
             // changes what native receives.
             androidCaller.CallStatic("Init", Json.Serialize(parameters));
         }

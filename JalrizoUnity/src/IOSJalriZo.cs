@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using Jalrizo.MiniJSON;
-using Jalrizo.Unity.IOS;
 
 namespace Jalrizo.Unity
 {
@@ -31,8 +30,7 @@ namespace Jalrizo.Unity
         {
             Assembly assembly = Assembly.Load("Jalrizo.Unity.IOS");
             Type type = assembly.GetType("Jalrizo.Unity.IOS.IOSMethodCaller");
-            IIOSCaller instance = (IIOSCaller)Activator.CreateInstance(type);
-            return instance;
+            return (IIOSCaller)Activator.CreateInstance(type);
         }
 
         public override void Init(string gameCode, string secret, string webClientId, string channelId, AndroidIapType androidIapType, string androidPublicKey)
@@ -157,7 +155,7 @@ namespace Jalrizo.Unity
 
         public override void SetInterfaceOrientation(ScreenOrientation orientation)
         {
-            // The orientation goes as its enum integer value, so member order matters.
+            // The orientation goes as its enum integer value, so the members' numbers matter.
             iosCaller.SetInterfaceOrientation((int)orientation);
         }
 

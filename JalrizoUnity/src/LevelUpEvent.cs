@@ -28,9 +28,7 @@ namespace Jalrizo.Unity
         /// </summary>
         public static AppEvent Create (string serverCode, string level, string roleId = "")
         {
-            LevelUpEvent levelUpEvent = new LevelUpEvent (serverCode, level, roleId);
-
-            return levelUpEvent;
+            return new LevelUpEvent (serverCode, level, roleId);
         }
     }
 }

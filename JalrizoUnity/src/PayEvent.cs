@@ -41,13 +41,11 @@ namespace Jalrizo.Unity
 		}
 
 		/// <summary>
-		/// new hides any Create on AppEvent, so this one is chosen only when the call is made
-		/// through PayEvent. Signature and role id default to empty strings, not null.
+		/// Signature and role id default to empty strings, not null.
 		/// </summary>
-		public static new PayEvent Create(String serverCode, String roleName, String purchaseData, String signature="", String roleId="")
+		public static PayEvent Create(String serverCode, String roleName, String purchaseData, String signature="", String roleId="")
 		{
-			PayEvent instance = new PayEvent (serverCode, roleName, purchaseData, signature, roleId);
-			return instance;
+			return new PayEvent (serverCode, roleName, purchaseData, signature, roleId);
         }
 	}
 }

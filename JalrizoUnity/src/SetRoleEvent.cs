@@ -1,5 +1,3 @@
-using SYMETRO = Jalrizo.Unity.SYMETRO;
-
 namespace Jalrizo.Unity
 {
     /// <summary>

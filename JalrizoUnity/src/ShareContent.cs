@@ -55,8 +55,7 @@ namespace Jalrizo.Unity
 
 		public static ShareLinkContent Create(String contentUrl)
 		{
-			ShareLinkContent instance = new ShareLinkContent (contentUrl);
-			return instance;
+			return new ShareLinkContent (contentUrl);
 		}
 	}
 
@@ -103,8 +102,7 @@ namespace Jalrizo.Unity
 
 		public static ShareMediaContent Create(params ShareMedia[] media)
 		{
-			ShareMediaContent instance = new ShareMediaContent(media);
-		    return instance;
+			return new ShareMediaContent(media);
 		}
 	}
 
@@ -145,8 +143,7 @@ namespace Jalrizo.Unity
 
 		public static SharePhotoContent Create(params SharePhoto[] photo)
 		{
-			SharePhotoContent instance = new SharePhotoContent(photo);
-			return instance;
+			return new SharePhotoContent(photo);
 		}
 	}
 
@@ -209,8 +206,7 @@ namespace Jalrizo.Unity
 		/// </summary>
 		public static ShareVideoContent Create(ShareVideo video, SharePhoto preview = null, String contentTitle = "", String contentDescription = "")
 		{
-			ShareVideoContent instance = new ShareVideoContent(video, preview, contentTitle, contentDescription);
-			return instance;
+			return new ShareVideoContent(video, preview, contentTitle, contentDescription);
 		}
 	}
 }
