@@ -26,7 +26,7 @@ namespace Jalrizo.Unity
         }
 
         /// <summary>
-        /// Both keys are always present, so the getters below never hit a missing key.
+        /// Both keys are always present, so the getters above never hit a missing key.
         /// </summary>
         public AppEvent(string modelName, string gameCode = "")
         {

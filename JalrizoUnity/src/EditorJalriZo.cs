@@ -93,8 +93,7 @@ namespace Jalrizo.Unity
 
         public void SetGuestId(string guestId)
         {
-            // Unlike the logging stubs above, the members from here on throw when called in the
-            // editor.
+            // Unlike the logging stubs above, this throws when called in the editor.
             throw new NotImplementedException();
         }
 

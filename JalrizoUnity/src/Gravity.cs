@@ -1,8 +1,7 @@
 namespace Jalrizo.Unity
 {
     /// <summary>
-    /// Widget anchor positions; numeric values are fixed so they stay stable across the native
-    /// boundary.
+    /// Widget anchor positions; they cross the native boundary as their lower-cased names.
     /// </summary>
     public enum Gravity
     {

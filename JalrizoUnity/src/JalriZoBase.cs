@@ -92,9 +92,8 @@ namespace Jalrizo.Unity
 
         public virtual void OnSimpleCallback(JsonContainer jsonContainer)
         {
-            // Share, home and cafe clicks and link sharing reply here; the response is built as an
-            // EventResponse but typed as IResponse, so it matches the final IResponse fallback in
-            // CallCallback.
+            // Share, home and cafe clicks and link sharing reply here, as an EventResponse, which
+            // their IResponse callbacks take.
             CallbackManager.Callback(new EventResponse(jsonContainer), false);
         }
 

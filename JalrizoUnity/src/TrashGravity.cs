@@ -6,7 +6,7 @@ namespace Jalrizo.Unity
         CENTER = 1,
         BOTTOM = 2,
         /// <summary>
-        /// NONE is the last value; the numbers are fixed to stay stable across native calls.
+        /// NONE is the last value; the values cross native calls as their lower-cased names.
         /// </summary>
         NONE = 3
     }
