@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Sdk
 {
-    /// <summary>J11: the SDK as the game calls it on the iOS device stand-in.</summary>
+    /// <summary>The SDK as the game calls it on the iOS device stand-in.</summary>
     public class IOSSdkTests
     {
         [Fact]

@@ -9,7 +9,7 @@ using Native = com.jalrizo.unity.JalriZo;
 
 namespace Tests.Sdk
 {
-    /// <summary>J1-J9: the SDK as the game calls it on the Android device stand-in.</summary>
+    /// <summary>The SDK as the game calls it on the Android device stand-in.</summary>
     public class AndroidSdkTests
     {
         public AndroidSdkTests()
@@ -208,7 +208,7 @@ namespace Tests.Sdk
         }
     }
 
-    /// <summary>J10: the SDK in the editor.</summary>
+    /// <summary>The SDK in the editor.</summary>
     public class EditorSdkTests
     {
         [Fact]
