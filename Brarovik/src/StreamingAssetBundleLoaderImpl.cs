@@ -16,9 +16,8 @@ namespace Brarovik
         {
             // The prefix must have at least one character. Its last character is dropped before
             // the extension is added; an empty prefix makes Substring throw.
-            var manifest = loader.GetPlatformPrefix();
-            string ext = loader.GetBundleExt();
-            return manifest.Substring(0, manifest.Length - 1) + ext;
+            var prefix = loader.GetPlatformPrefix();
+            return prefix.Substring(0, prefix.Length - 1) + loader.GetBundleExt();
         }
 
         /// <summary>

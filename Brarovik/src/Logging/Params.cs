@@ -16,7 +16,7 @@ namespace Brarovik.Logging
 
         public string this[int i] => m_Keys[i];
 
-        public object this[string i] => m_Params[i];
+        public object this[string key] => m_Params[key];
 
         public int Count => m_Keys.Length;
 
@@ -26,20 +26,20 @@ namespace Brarovik.Logging
 
             // The nearest context wins: a key already taken from a child is not overwritten by the
             // same key on a parent.
-            for (var i = context; i != null; i = i.Parent)
+            for (var c = context; c != null; c = c.Parent)
             {
-                if (i.Params.Count > 0)
+                if (c.Params.Count > 0)
                 {
-                    foreach (var kvp in i.Params)
+                    foreach (var kvp in c.Params)
                     {
                         if (!m_Params.ContainsKey(kvp.Key))
                             m_Params[kvp.Key] = kvp.Value;
                     }
                 }
 
-                if (i.TempParams.Count > 0)
+                if (c.TempParams.Count > 0)
                 {
-                    foreach (var kvp in i.TempParams)
+                    foreach (var kvp in c.TempParams)
                     {
                         if (!m_Params.ContainsKey(kvp.Key))
                             m_Params[kvp.Key] = kvp.Value;

@@ -53,9 +53,8 @@ namespace Brarovik.Plugins
         {
             CheckPermission(GetPermissionString(type), complete, explain);
         }
-        public void CheckPermission(string type, Action<bool> complete, Action<UserAuthExplainResult> explain)
+        public void CheckPermission(string permission, Action<bool> complete, Action<UserAuthExplainResult> explain)
         {
-            string permission = type;
             // A null or empty name reports true at once without any native call. This is also the
             // path for unmapped UserAuthType values.
             if (string.IsNullOrEmpty(permission))
@@ -101,8 +100,7 @@ namespace Brarovik.Plugins
             /// </summary>
             private void onFinished(AndroidJavaObject request)
             {
-                var jobj = (CachedJavaObject)request;
-                bool result = mReqIsGranted.Call(jobj);
+                bool result = mReqIsGranted.Call(request);
                 PluginCallbackManager.AddCallback(() => mCompleteCallback(result));
             }
         }

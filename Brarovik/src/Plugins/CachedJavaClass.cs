@@ -147,7 +147,7 @@ namespace Brarovik.Plugins {
         public IJavaMethod CreateMethodCache(string name, bool staticFlag, params Type[] args) {
             JavaVoidMethod javaMethod = null;
             // A null args array counts as zero parameters.
-            var argsarr = args != null ? args.Length : 0;
+            var argCount = args != null ? args.Length : 0;
             var signature = AndroidJNIHelper.GetSignature(args);
             // A hit needs static flag, parameter count, signature and name to match. The order of
             // the checks does not change the result.
@@ -156,7 +156,7 @@ namespace Brarovik.Plugins {
                 if (staticFlag != method.IsStatic) {
                     continue;
                 }
-                if (argsarr != method.ArgLength) {
+                if (argCount != method.ArgLength) {
                     continue;
                 }
                 if (signature != method.Signature) {
@@ -176,9 +176,9 @@ namespace Brarovik.Plugins {
                     return null;
                 }
                 if (staticFlag) {
-                    javaMethod = new JavaStaticVoidMethod (this, name, signature, argsarr, method_id);
+                    javaMethod = new JavaStaticVoidMethod (this, name, signature, argCount, method_id);
                 } else {
-                    javaMethod = new JavaVoidMethod(this, name, signature, argsarr, method_id);
+                    javaMethod = new JavaVoidMethod(this, name, signature, argCount, method_id);
                 }
                 mMethodCacheList.Add(javaMethod);
             }
@@ -191,14 +191,14 @@ namespace Brarovik.Plugins {
         /// </summary>
         public IJavaMethod<ReturnType> CreateMethodCache<ReturnType>(string name, bool staticFlag, params Type[] args) {
             JavaMethod javaMethod = null;
-            int argsarr = args != null ? args.Length : 0;
+            int argCount = args != null ? args.Length : 0;
             string signature = AndroidJNIHelper.GetSignature<ReturnType>(args);
             for (var i = 0; i < mMethodCacheList.Count; i++ ) {
                 var method = mMethodCacheList [i];
                 if (staticFlag != method.IsStatic) {
                     continue;
                 }
-                if (argsarr != method.ArgLength) {
+                if (argCount != method.ArgLength) {
                     continue;
                 }
                 if (signature != method.Signature) {
@@ -224,64 +224,64 @@ namespace Brarovik.Plugins {
                 if (staticFlag) {
                     if (t.IsPrimitive) {
                         if (typeof (int) == t) {
-                            javaMethod = new JavaStaticIntMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaStaticIntMethod (this, name, signature, argCount, method_id);
                         } else if (typeof (bool) == t) {
-                            javaMethod = new JavaStaticBoolMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaStaticBoolMethod (this, name, signature, argCount, method_id);
                         } else if (typeof (byte) == t) {
-                            javaMethod = new JavaStaticByteMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaStaticByteMethod (this, name, signature, argCount, method_id);
                         } else if (typeof(short) == t) {
-                            javaMethod = new JavaStaticShortMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaStaticShortMethod (this, name, signature, argCount, method_id);
                         } else if (typeof (long) == t) {
-                            javaMethod = new JavaStaticLongMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaStaticLongMethod (this, name, signature, argCount, method_id);
                         } else if (typeof (float) == t) {
-                            javaMethod = new JavaStaticFloatMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaStaticFloatMethod (this, name, signature, argCount, method_id);
                         } else if (typeof (double) == t) {
-                            javaMethod = new JavaStaticDoubleMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaStaticDoubleMethod (this, name, signature, argCount, method_id);
                         } else if (typeof (char) == t) {
-                            javaMethod = new JavaStaticCharMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaStaticCharMethod (this, name, signature, argCount, method_id);
                         } else {
                             throw new Exception("Unknown Return Type : " + t);
                         }
                     }else if (typeof(string) == t) {
-                        javaMethod = new JavaStaticStringMethod (this, name, signature, argsarr, method_id);
+                        javaMethod = new JavaStaticStringMethod (this, name, signature, argCount, method_id);
                     } else if (typeof(AndroidJavaClass) == t) {
-                        javaMethod = new JavaStaticClassMethod (this, name, signature, argsarr, method_id);
+                        javaMethod = new JavaStaticClassMethod (this, name, signature, argCount, method_id);
                     } else if (typeof(AndroidJavaObject) == t) {
-                        javaMethod = new JavaStaticObjectMethod(this, name, signature, argsarr, method_id);
+                        javaMethod = new JavaStaticObjectMethod(this, name, signature, argCount, method_id);
                     } else if (typeof(Array).IsAssignableFrom(t)) {
-                        javaMethod = new JavaStaticArrayMethod<ReturnType> (this, name, signature, argsarr, method_id);
+                        javaMethod = new JavaStaticArrayMethod<ReturnType> (this, name, signature, argCount, method_id);
                     } else {
                         throw new Exception("Unknown Return Type : " + t);
                     }
                 } else {
                     if (t.IsPrimitive) {
                         if (typeof (int) == t) {
-                            javaMethod = new JavaIntMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaIntMethod (this, name, signature, argCount, method_id);
                         } else if (typeof (bool) == t) {
-                            javaMethod = new JavaBoolMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaBoolMethod (this, name, signature, argCount, method_id);
                         } else if (typeof (byte) == t) {
-                            javaMethod = new JavaByteMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaByteMethod (this, name, signature, argCount, method_id);
                         } else if (typeof (short) == t) {
-                            javaMethod = new JavaShortMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaShortMethod (this, name, signature, argCount, method_id);
                         } else if (typeof (long) == t) {
-                            javaMethod = new JavaLongMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaLongMethod (this, name, signature, argCount, method_id);
                         } else if (typeof (float) == t) {
-                            javaMethod = new JavaFloatMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaFloatMethod (this, name, signature, argCount, method_id);
                         } else if (typeof (double) == t) {
-                            javaMethod = new JavaDoubleMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaDoubleMethod (this, name, signature, argCount, method_id);
                         } else if (typeof (char) == t) {
-                            javaMethod = new JavaCharMethod (this, name, signature, argsarr, method_id);
+                            javaMethod = new JavaCharMethod (this, name, signature, argCount, method_id);
                         } else {
                             throw new Exception("Unknown Return Type : " + t);
                         }
                     } else if (typeof(string) == t) {
-                        javaMethod = new JavaStringMethod (this, name, signature, argsarr, method_id);
+                        javaMethod = new JavaStringMethod (this, name, signature, argCount, method_id);
                     } else if (typeof(AndroidJavaClass) == t) {
-                        javaMethod = new JavaClassMethod (this, name, signature, argsarr, method_id);
+                        javaMethod = new JavaClassMethod (this, name, signature, argCount, method_id);
                     } else if (typeof(AndroidJavaObject) == t) {
-                        javaMethod = new JavaObjectMethod (this, name, signature, argsarr, method_id);
+                        javaMethod = new JavaObjectMethod (this, name, signature, argCount, method_id);
                     } else if (typeof (Array).IsAssignableFrom (t)) {
-                        javaMethod = new JavaArrayMethod<ReturnType> (this, name, signature, argsarr, method_id);
+                        javaMethod = new JavaArrayMethod<ReturnType> (this, name, signature, argCount, method_id);
                     } else {
 
                         throw new Exception ("Unknown Return Type : " + t);

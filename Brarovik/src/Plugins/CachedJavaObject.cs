@@ -35,17 +35,17 @@ namespace Brarovik.Plugins
             mJavaObject = javaObject;
             // Only the class name is kept, so the using block releases the temporary Class
             // reference; mJavaObject itself is never released here.
-            using ( var types = mJavaObject.Call<AndroidJavaObject>( "getClass" ) )
+            using ( var classObject = mJavaObject.Call<AndroidJavaObject>( "getClass" ) )
             {
                 // Java reports array class names in descriptor form such as "[I", so arrays are
                 // looked up under java.lang.Object instead.
-                if ( types.Call<bool>( "isArray" ) )
+                if ( classObject.Call<bool>( "isArray" ) )
                 {
                     mJavaClass = CachedJavaClass.GetJavaClass( "java.lang.Object", mJavaObject.GetRawClass() );
                 }
                 else
                 {
-                    var className = types.Call<string>( "getName" );
+                    var className = classObject.Call<string>( "getName" );
                     mJavaClass = CachedJavaClass.GetJavaClass( className, mJavaObject.GetRawClass() );
                 }
             }

@@ -85,7 +85,7 @@ namespace Brarovik.Plugins.CachedJava
                     array[jniIndex].l = str;
                 }
                 else if (o is AndroidJavaClass)
-                    array[jniIndex].l = ((AndroidJavaObject)(AndroidJavaClass)o).GetRawClass();
+                    array[jniIndex].l = ((AndroidJavaClass)o).GetRawClass();
                 else if (o is AndroidJavaObject)
                     array[jniIndex].l = ((AndroidJavaObject)o).GetRawObject();
                 else if (o is Array)
@@ -116,34 +116,34 @@ namespace Brarovik.Plugins.CachedJava
                 // このメソッドの戻り値を IDisposableでラップしてusing で囲む作戦は、
                 // _ex を Dispose するときにGlobalRefの管理が存在せず Exceptionの発生中であり、
                 // AndroidJNI.DeleteGlobalRef(_ex); の呼び出しで落ちるので、不可
-                IntPtr jc = AndroidJNI.FindClass("java/lang/Throwable");
+                IntPtr throwableClass = AndroidJNI.FindClass("java/lang/Throwable");
                 // Log.getStackTraceString gives the full Java stack trace as one string, which is
                 // carried into the managed exception.
-                IntPtr lc = AndroidJNI.FindClass("android/util/Log");
+                IntPtr logClass = AndroidJNI.FindClass("android/util/Log");
                 // The throw sits inside the try so the finally always frees the three local
                 // references, whether building the message succeeds or fails.
                 try
                 {
                     // Throwable.toString yields the class name plus the message, such as
                     // "java.lang.IllegalStateException: text".
-                    IntPtr mid = AndroidJNI.GetMethodID(jc, "toString", "()Ljava/lang/String;");
-                    IntPtr mid1 = AndroidJNI.GetStaticMethodID(lc, "getStackTraceString", "(Ljava/lang/Throwable;)Ljava/lang/String;");
+                    IntPtr toStringId = AndroidJNI.GetMethodID(throwableClass, "toString", "()Ljava/lang/String;");
+                    IntPtr getStackTraceStringId = AndroidJNI.GetStaticMethodID(logClass, "getStackTraceString", "(Ljava/lang/Throwable;)Ljava/lang/String;");
 
-                    string message = AndroidJNI.CallStringMethod(ex, mid, new jvalue[0]);
+                    string message = AndroidJNI.CallStringMethod(ex, toStringId, new jvalue[0]);
 
-                    jvalue p = new jvalue();
-                    p.l = ex;
-                    string statck = AndroidJNI.CallStaticStringMethod(lc, mid1, new jvalue[] { p });   
+                    jvalue throwableArg = new jvalue();
+                    throwableArg.l = ex;
+                    string stackTrace = AndroidJNI.CallStaticStringMethod(logClass, getStackTraceStringId, new jvalue[] { throwableArg });   
 
-                    throw new CachedAndroidJavaException(message, statck);
+                    throw new CachedAndroidJavaException(message, stackTrace);
                 }
                 finally
                 {
                     // Only ex is known to be non-zero here; the FindClass results are checked
                     // before they are freed.
                     if (ex != IntPtr.Zero) AndroidJNI.DeleteLocalRef(ex);
-                    if (jc != IntPtr.Zero) AndroidJNI.DeleteLocalRef(jc);
-                    if (lc != IntPtr.Zero) AndroidJNI.DeleteLocalRef(lc);
+                    if (throwableClass != IntPtr.Zero) AndroidJNI.DeleteLocalRef(throwableClass);
+                    if (logClass != IntPtr.Zero) AndroidJNI.DeleteLocalRef(logClass);
                 }
             }
         }
