@@ -329,14 +329,12 @@ namespace Brarovik
         {
             // Relies on wrapping addition: the parts are large random numbers, and their overflow
             // cancels out in the sum.
-            int value = _entity.i0 + _entity.i1 + _entity.i2;
-            return value;
+            return _entity.i0 + _entity.i1 + _entity.i2;
         }
 
         private long CalcValue64()
         {
-            long value = _entity.l0 + _entity.l1 + _entity.l2;
-            return value;
+            return _entity.l0 + _entity.l1 + _entity.l2;
         }
 
 
@@ -485,10 +483,9 @@ namespace Brarovik
                         store &= 0x0000_ffff;
                     }
                 }
-                string s = string.Format("ParityError: {0:x}:{1:x}", parity ^ store, store);
                 // Every checked read can throw this, including the implicit conversions,
                 // comparisons, hashing and ToString.
-                throw new ArithmeticException(s);
+                throw new ArithmeticException(string.Format("ParityError: {0:x}:{1:x}", parity ^ store, store));
             }
         }
 
@@ -498,8 +495,7 @@ namespace Brarovik
             // Same rule as CheckParity32 over the full 64 bits, with no size mask.
             if (parity != 0)
             {
-                string s = string.Format("ParityError: {0:x}:{1:x}", parity ^ _entity.l3, _entity.l3);
-                throw new ArithmeticException(s);
+                throw new ArithmeticException(string.Format("ParityError: {0:x}:{1:x}", parity ^ _entity.l3, _entity.l3));
             }
         }
 
@@ -536,8 +532,7 @@ namespace Brarovik
         // パリティの再計算
         private bool SanitizeValue()
         {
-            // Returns true only when parts were redrawn. Every caller shown ignores the result.
-            bool sanitized = true;
+            // Returns true only when parts were redrawn. Every caller ignores the result.
             if (!IsLongSize)
             {
                 // Any zero part gets fresh offsets: i0 gains l1, i1 gains l2 and i2 loses l1 + l2,
@@ -553,7 +548,7 @@ namespace Brarovik
                                    ^ (_entity.i1 = _entity.i1 + l2)
                                    ^ (_entity.i2 = _entity.i2 - (l1 + l2));
                     } while ((_entity.i0 == 0) || (_entity.i1 == 0) || (_entity.i2 == 0));
-                    return sanitized;
+                    return true;
                 }
             }
             else
@@ -567,7 +562,7 @@ namespace Brarovik
                                    ^ (_entity.l1 = _entity.l1 + l2)
                                    ^ (_entity.l2 = _entity.l2 - (l1 + l2));
                     } while ((_entity.l0 == 0) || (_entity.l1 == 0) || (_entity.l2 == 0));
-                    return sanitized;
+                    return true;
                 }
             }
             return false;
@@ -685,13 +680,11 @@ namespace Brarovik
             {
                 if (!IsLongSize)
                 {
-                    float t = -(float)l;
-                    return Operator<T>.Constant(t);
+                    return Operator<T>.Constant(-(float)l);
                 }
                 else
                 {
-                    double t = -(double)l;
-                    return Operator<T>.Constant(t);
+                    return Operator<T>.Constant(-(double)l);
                 }
             }
         }
@@ -803,13 +796,11 @@ namespace Brarovik
             {
                 if (!IsLongSize)
                 {
-                    float t = (float)l + 1.0f;
-                    return Operator<T>.Constant(t);
+                    return Operator<T>.Constant((float)l + 1.0f);
                 }
                 else
                 {
-                    double t = (double)l + 1.0;
-                    return Operator<T>.Constant(t);
+                    return Operator<T>.Constant((double)l + 1.0);
                 }
             }
         }
@@ -867,13 +858,11 @@ namespace Brarovik
             {
                 if (!IsLongSize)
                 {
-                    float t = (float)l - 1.0f;
-                    return Operator<T>.Constant(t);
+                    return Operator<T>.Constant((float)l - 1.0f);
                 }
                 else
                 {
-                    double t = (double)l - 1.0;
-                    return Operator<T>.Constant(t);
+                    return Operator<T>.Constant((double)l - 1.0);
                 }
             }
         }
@@ -1071,16 +1060,16 @@ namespace Brarovik
         /// <summary>
         /// Addition commutes, so these forward to the forms with the protected value on the left.
         /// </summary>
-        public static ProtectedValue<T> operator +(sbyte l, ProtectedValue<T> r) { return r + (sbyte)l; }
-        public static ProtectedValue<T> operator +(byte l, ProtectedValue<T> r) { return r + (byte)l; }
-        public static ProtectedValue<T> operator +(short l, ProtectedValue<T> r) { return r + (short)l; }
-        public static ProtectedValue<T> operator +(ushort l, ProtectedValue<T> r) { return r + (ushort)l; }
+        public static ProtectedValue<T> operator +(sbyte l, ProtectedValue<T> r) { return r + l; }
+        public static ProtectedValue<T> operator +(byte l, ProtectedValue<T> r) { return r + l; }
+        public static ProtectedValue<T> operator +(short l, ProtectedValue<T> r) { return r + l; }
+        public static ProtectedValue<T> operator +(ushort l, ProtectedValue<T> r) { return r + l; }
         public static ProtectedValue<T> operator +(int l, ProtectedValue<T> r) { return r + l; }
-        public static ProtectedValue<T> operator +(uint l, ProtectedValue<T> r) { return r + (uint)l; }
+        public static ProtectedValue<T> operator +(uint l, ProtectedValue<T> r) { return r + l; }
         public static ProtectedValue<T> operator +(long l, ProtectedValue<T> r) { return r + l; }
-        public static ProtectedValue<T> operator +(ulong l, ProtectedValue<T> r) { return r + (ulong)l; }
+        public static ProtectedValue<T> operator +(ulong l, ProtectedValue<T> r) { return r + l; }
         public static ProtectedValue<T> operator +(float l, ProtectedValue<T> r) { return r + l; }
-        public static ProtectedValue<T> operator +(double l, ProtectedValue<T> r) { return r + (double)l; }
+        public static ProtectedValue<T> operator +(double l, ProtectedValue<T> r) { return r + l; }
 
 
         private ProtectedValue<T> OpSubtraction32(ProtectedValue<T> r)
@@ -1469,16 +1458,16 @@ namespace Brarovik
         /// Multiplication commutes, so these forward to the forms with the protected value on the
         /// left.
         /// </summary>
-        public static ProtectedValue<T> operator *(sbyte l, ProtectedValue<T> r) { return r * (sbyte)l; }
-        public static ProtectedValue<T> operator *(byte l, ProtectedValue<T> r) { return r * (byte)l; }
-        public static ProtectedValue<T> operator *(short l, ProtectedValue<T> r) { return r * (short)l; }
-        public static ProtectedValue<T> operator *(ushort l, ProtectedValue<T> r) { return r * (ushort)l; }
+        public static ProtectedValue<T> operator *(sbyte l, ProtectedValue<T> r) { return r * l; }
+        public static ProtectedValue<T> operator *(byte l, ProtectedValue<T> r) { return r * l; }
+        public static ProtectedValue<T> operator *(short l, ProtectedValue<T> r) { return r * l; }
+        public static ProtectedValue<T> operator *(ushort l, ProtectedValue<T> r) { return r * l; }
         public static ProtectedValue<T> operator *(int l, ProtectedValue<T> r) { return r * l; }
-        public static ProtectedValue<T> operator *(uint l, ProtectedValue<T> r) { return r * (uint)l; }
+        public static ProtectedValue<T> operator *(uint l, ProtectedValue<T> r) { return r * l; }
         public static ProtectedValue<T> operator *(long l, ProtectedValue<T> r) { return r * l; }
-        public static ProtectedValue<T> operator *(ulong l, ProtectedValue<T> r) { return r * (ulong)l; }
+        public static ProtectedValue<T> operator *(ulong l, ProtectedValue<T> r) { return r * l; }
         public static ProtectedValue<T> operator *(float l, ProtectedValue<T> r) { return r * l; }
-        public static ProtectedValue<T> operator *(double l, ProtectedValue<T> r) { return r * (double)l; }
+        public static ProtectedValue<T> operator *(double l, ProtectedValue<T> r) { return r * l; }
 
         /// <summary>
         /// Shifting distributes over both the wrapping sum and the XOR, so shifting all four words

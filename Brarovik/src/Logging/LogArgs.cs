@@ -36,16 +36,15 @@ namespace Brarovik.Logging
             // copy that GetString was called on.
             if (Str != null) return Str;
 
-            string ret;
             // A null Trail means no extra arguments; an empty Trail takes the array path and gives
             // the same text.
-            if (Trail == null) return Str = ret = String.Format(Format, Arg0);
+            if (Trail == null) return Str = String.Format(Format, Arg0);
             // Typed arguments come first, then the trail, so with Trail of length 2 the format
             // items {1} and {2} are the trail elements.
             object[] args = new object[1 + Trail.Length];
             args[0] = Arg0;
             Array.Copy(Trail, 0, args, 1, Trail.Length);
-            return Str = ret = String.Format(Format, args);
+            return Str = String.Format(Format, args);
         }
     }
 
@@ -62,14 +61,13 @@ namespace Brarovik.Logging
         {
             if (Str != null) return Str;
 
-            string ret;
-            if (Trail == null) return Str = ret = String.Format(Format, Arg0, Arg1);
+            if (Trail == null) return Str = String.Format(Format, Arg0, Arg1);
             // Arg0 and Arg1 fill slots 0 and 1, and the trail is copied from slot 2.
             object[] args = new object[2 + Trail.Length];
             args[0] = Arg0;
             args[1] = Arg1;
             Array.Copy(Trail, 0, args, 2, Trail.Length);
-            return Str = ret = String.Format(Format, args);
+            return Str = String.Format(Format, args);
         }
     }
 
@@ -87,8 +85,7 @@ namespace Brarovik.Logging
         {
             if (Str != null) return Str;
 
-            string ret;
-            if (Trail == null) return Str = ret = String.Format(Format, Arg0, Arg1, Arg2);
+            if (Trail == null) return Str = String.Format(Format, Arg0, Arg1, Arg2);
             // The array has room for three typed arguments plus the trail; e.g. a trail of 2 gives
             // 5 slots, with {3} and {4} taken from the trail.
             object[] args = new object[3 + Trail.Length];
@@ -96,7 +93,7 @@ namespace Brarovik.Logging
             args[1] = Arg1;
             args[2] = Arg2;
             Array.Copy(Trail, 0, args, 3, Trail.Length);
-            return Str = ret = String.Format(Format, args);
+            return Str = String.Format(Format, args);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Brarovik.Plugins
         public static void Initialize()
         {
             // I makes the instance at first use.
-            var manager = I;
+            _ = I;
         }
 
         public static void AddCallback(Action action)

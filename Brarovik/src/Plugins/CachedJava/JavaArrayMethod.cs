@@ -42,7 +42,7 @@ namespace Brarovik.Plugins.CachedJava
             // is null for an array type. The local reference is deleted once the elements are
             // copied out.
             ReturnType array = ((ptr != System.IntPtr.Zero)
-                ? (ReturnType) AndroidJNIHelper.ConvertFromJNIArray<ReturnType>(ptr)
+                ? AndroidJNIHelper.ConvertFromJNIArray<ReturnType>(ptr)
                 : default(ReturnType));
             AndroidJNI.DeleteLocalRef(ptr);
             return array;
@@ -165,7 +165,7 @@ namespace Brarovik.Plugins.CachedJava
             // in the instance form.
             System.IntPtr ptr = AndroidJNI.CallStaticObjectMethod(objPtr, FieldPtr, javaArgsArray);
             ReturnType array = ((ptr != System.IntPtr.Zero)
-                ? (ReturnType) AndroidJNIHelper.ConvertFromJNIArray<ReturnType>(ptr)
+                ? AndroidJNIHelper.ConvertFromJNIArray<ReturnType>(ptr)
                 : default(ReturnType));
             AndroidJNI.DeleteLocalRef(ptr);
             return array;

@@ -415,7 +415,7 @@ namespace Brarovik.Plugins.CachedJava
         {
             // val must not be null, since GetRawClass is called on it; a null Java value cannot be
             // written through this method.
-            AndroidJNI.SetObjectField(obj.GetJavaPtr(false), FieldPtr, ((AndroidJavaObject)val).GetRawClass());
+            AndroidJNI.SetObjectField(obj.GetJavaPtr(false), FieldPtr, val.GetRawClass());
         }
     }
 
@@ -436,7 +436,7 @@ namespace Brarovik.Plugins.CachedJava
 
         public void SetField(CachedJavaObject obj, AndroidJavaClass val)
         {
-            AndroidJNI.SetStaticObjectField(obj.GetJavaPtr(true), FieldPtr, ((AndroidJavaObject)val).GetRawClass());
+            AndroidJNI.SetStaticObjectField(obj.GetJavaPtr(true), FieldPtr, val.GetRawClass());
         }
     }
     /// <summary>
@@ -508,11 +508,10 @@ namespace Brarovik.Plugins.CachedJava
         public ArrayType GetField(CachedJavaObject obj)
         {
             IntPtr ptr = AndroidJNI.GetObjectField(obj.GetJavaPtr(false), FieldPtr);
-            // A null Java array gives default(ArrayType), which is null. The double cast through
-            // object is needed because the compiler cannot prove the generic result converts
-            // directly. The local reference is deleted once the elements are copied out.
+            // A null Java array gives default(ArrayType), which is null. The local reference is
+            // deleted once the elements are copied out.
             ArrayType array = ptr != IntPtr.Zero ?
-                (ArrayType)(object)AndroidJNIHelper.ConvertFromJNIArray<ArrayType>(ptr) :
+                AndroidJNIHelper.ConvertFromJNIArray<ArrayType>(ptr) :
                 default(ArrayType);
             AndroidJNI.DeleteLocalRef(ptr);
             return array;
@@ -548,7 +547,7 @@ namespace Brarovik.Plugins.CachedJava
         {
             IntPtr ptr = AndroidJNI.GetStaticObjectField(obj.GetJavaPtr(true), FieldPtr);
             ArrayType array = ptr != IntPtr.Zero ?
-                (ArrayType)(object)AndroidJNIHelper.ConvertFromJNIArray<ArrayType>(ptr) :
+                AndroidJNIHelper.ConvertFromJNIArray<ArrayType>(ptr) :
                 default(ArrayType);
             AndroidJNI.DeleteLocalRef(ptr);
             return array;
