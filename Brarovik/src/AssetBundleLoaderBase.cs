@@ -41,7 +41,7 @@ namespace Brarovik
         }
 
         // A cache file starts with the bundle's hash in this many bytes; the bundle follows.
-        const int CacheHeaderSize = 32;
+        internal const int CacheHeaderSize = 32;
         const int MaxLoading = 4;
 
         public static AssetBundleLoaderBase I { get; private set; }

@@ -16,10 +16,10 @@ namespace Brarovik.AssetBundles
 
         public override void StartLoading()
         {
-            // The CRC of 0 skips the CRC check, and 32 is the byte offset at which the bundle
-            // starts in the cache file.
+            // The CRC of 0 skips the CRC check, and the bundle starts in the cache file after its
+            // header.
             this.loadFromFileRequest =
-                AssetBundle.LoadFromFileAsync(AssetBundleLoaderBase.I.CreateCachePath(base.info.assetbundleName), 0U, 32UL);
+                AssetBundle.LoadFromFileAsync(AssetBundleLoaderBase.I.CreateCachePath(base.info.assetbundleName), 0U, AssetBundleLoaderBase.CacheHeaderSize);
             base.info.timeAtRequest = Time.time;
         }
 
