@@ -11,8 +11,8 @@ namespace Brarovik
     public class AssetBundleLoader : AssetBundleLoaderBase
     {
         /// <summary>
-        /// Where the bundles and manifests lie; a setting the host gives (this machine when run
-        /// here). Nothing loads while it is empty.
+        /// Where the bundles and manifests lie; a setting the host gives. Nothing loads while it
+        /// is empty.
         /// </summary>
         public string assetBaseUrl;
 

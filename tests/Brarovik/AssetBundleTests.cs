@@ -14,7 +14,7 @@ using ErrorType = Brarovik.AssetBundleLoaderBase.ErrorInfo.Type;
 
 namespace Tests.Brarovik
 {
-    /// <summary>J16-J17: bundles from the local cache, the loaders' URLs and the game's loader.</summary>
+    /// <summary>Bundles from the local cache, the loaders' URLs and the game's loader.</summary>
     public class AssetBundleTests
     {
         // The game server stand-in on this machine, which also hosts the asset bundles.

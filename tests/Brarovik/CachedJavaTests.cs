@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Brarovik
 {
-    /// <summary>J14: Java calls through cached ids, on the fake android.graphics.Rect.</summary>
+    /// <summary>Java calls through cached ids, on the fake android.graphics.Rect.</summary>
     public class CachedJavaTests
     {
         const string Rect = "android.graphics.Rect";

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests.Brarovik
 {
-    /// <summary>J19: the HTTP cache keeps one lock object per URI.</summary>
+    /// <summary>The HTTP cache keeps one lock object per URI.</summary>
     public class HttpHelpersTests
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Brarovik
 {
-    /// <summary>J12: the framework's logger, from Log and its contexts to the handlers.</summary>
+    /// <summary>The framework's logger, from Log and its contexts to the handlers.</summary>
     public class LoggingTests : IDisposable
     {
         class Lines : ILogWriter

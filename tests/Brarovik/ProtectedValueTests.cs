@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests.Brarovik
 {
-    /// <summary>J13: numbers kept split in memory give the plain value's results.</summary>
+    /// <summary>Numbers kept split in memory give the plain value's results.</summary>
     public class ProtectedValueTests
     {
         [Fact]

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Tests.Brarovik
 {
-    /// <summary>J18: the triangle plane builds its mesh from its fields as frames pass.</summary>
+    /// <summary>The triangle plane builds its mesh from its fields as frames pass.</summary>
     public class TrianglePlaneTests
     {
         readonly ParametricTrianglePlane plane;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Brarovik
 {
-    /// <summary>J15: Android permission checks through the jp.brarovik.app permission classes.</summary>
+    /// <summary>Android permission checks through the jp.brarovik.app permission classes.</summary>
     public class UserAuthorizationTests
     {
         readonly List<bool> answers = new List<bool>();

@@ -47,8 +47,8 @@ namespace Brarovik.Plugins.CachedJava
         [Conditional("COLPLUGIN_DEV")]
         protected void ArgLengthCheck(int argLength)
         {
-            // Compiled only when COLPLUGIN_DEV is defined. None of the Call overloads shown here
-            // invoke it, so a wrong argument count is not caught by this check in those paths.
+            // Compiled only when COLPLUGIN_DEV is defined. None of the Call overloads invoke it, so
+            // a wrong argument count is not caught by this check in those paths.
             if (argLength != javaArgsArray.Length)
             {
                 throw new ArgumentException(JavaClass.ClassName + ":" + Name + " 引數的數不正確");
