@@ -67,8 +67,8 @@ namespace Dpuzzle.InGame
             {
                 // If the same action appears again, its list replaces the earlier one instead of
                 // merging with it.
-                var actionName = actions[i].Split(':');
-                switch (actionName[0])
+                var actionParts = actions[i].Split(':');
+                switch (actionParts[0])
                 {
                     // すべてを対象とする
                     case "ia":
@@ -78,7 +78,7 @@ namespace Dpuzzle.InGame
 
                     // バブルタイプで取得を絞り込む
                     case "ibt":
-                        var bubbleTypeStrings = actionName[1].Split('|');
+                        var bubbleTypeStrings = actionParts[1].Split('|');
                         var bubbleTypeLength = bubbleTypeStrings.Length;
                         var bubbleTypeList = new List<BubbleObject.Type>(bubbleTypeLength);
                         for (var bubbleTypeIndex = 0; bubbleTypeIndex < bubbleTypeLength; ++bubbleTypeIndex)
@@ -96,7 +96,7 @@ namespace Dpuzzle.InGame
 
                     // アイテムIDで取得を絞り込む
                     case "iii":
-                        var itemIdStrings = actionName[1].Split('|');
+                        var itemIdStrings = actionParts[1].Split('|');
                         var itemIdLength = itemIdStrings.Length;
                         var itemIdList = new List<int>(itemIdLength);
                         for (var itemIdIndex = 0; itemIdIndex < itemIdLength; ++itemIdIndex)
@@ -112,7 +112,7 @@ namespace Dpuzzle.InGame
 
                     // キャラクターIDで取得を絞り込む
                     case "ici":
-                        var charaIdStrings = actionName[1].Split('|');
+                        var charaIdStrings = actionParts[1].Split('|');
                         var charaLength = charaIdStrings.Length;
                         var charaIdList = new List<int>(charaLength);
                         for (var charaIndex = 0; charaIndex < charaLength; ++charaIndex)

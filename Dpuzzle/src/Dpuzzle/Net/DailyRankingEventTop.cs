@@ -297,7 +297,7 @@ namespace Dpuzzle.Net
         public int GetNextRewardRequirePoint()
         {
             int totalPoint = this.GetWinPoint();
-            var nextReward = 0;
+            var nextBorder = 0;
             
             // Walks from the last entry and stops at the first border still above totalPoint. That
             // is the nearest unreached border only when RankingPointRewards is ordered by
@@ -305,22 +305,22 @@ namespace Dpuzzle.Net
             // skipped, 300 matches, and the result is 300 - 170 = 130.
             for (int i = this.RankingPointRewards.Length - 1; i >= 0; i--)
             {
-                var v = this.RankingPointRewards[i];
-                if (totalPoint < v.RequireBorder)
+                var reward = this.RankingPointRewards[i];
+                if (totalPoint < reward.RequireBorder)
                 {
-                    nextReward = v.RequireBorder;
+                    nextBorder = reward.RequireBorder;
                     break;
                 }
             }
 
-            // nextReward stays 0 when the array is empty or every border is already reached, so 0
+            // nextBorder stays 0 when the array is empty or every border is already reached, so 0
             // means "no further reward" rather than "zero points left".
-            if (nextReward <= 0)
+            if (nextBorder <= 0)
             {
                 return 0;
             }
             
-            return (nextReward - totalPoint);
+            return (nextBorder - totalPoint);
         }
 
     }
