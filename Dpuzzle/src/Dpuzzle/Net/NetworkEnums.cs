@@ -361,8 +361,7 @@ namespace Dpuzzle.Net
 	public enum EventOpenType
 	{
 		/// <summary>
-		/// ClearMapX is 100 + 1 = 101, which leaves 6 to 100 unassigned. The sum is fixed at
-		/// compile time.
+		/// ClearMapX is 101, which leaves 6 to 100 unassigned.
 		/// </summary>
 		None = 0,
 		ClearFirstStage = 1,
@@ -370,7 +369,7 @@ namespace Dpuzzle.Net
 		OpenMainStreet = 3,
 		HasThreeCharas = 4,
 		OpenCastle = 5,
-		ClearMapX = 100 + 1,
+		ClearMapX = 101,
 	}
 
 	public enum EventTeamStatus
@@ -388,14 +387,14 @@ namespace Dpuzzle.Net
 	{
 		/// <summary>
 		/// These numbers must stay in step with the InExceptionType values in the app settings
-		/// file. OutdatedVersion is 9998 - 8998 = 1000, and 5 to 999 are unassigned.
+		/// file. OutdatedVersion is 1000, and 5 to 999 are unassigned.
 		/// </summary>
 		Default = 0,
 		Notification = 1,
 		BackToTitle = 2,
 		Retryable = 3,
 		Refresh = 4,
-		OutdatedVersion = 9998 - 8998
+		OutdatedVersion = 1000
 	}
 
 	/** <summary>天井タイプ</summary> */
@@ -922,10 +921,7 @@ namespace Dpuzzle.Net
 
 	public enum TicketErrorCode
 	{
-		/// <summary>
-		/// RecoverDiscount is 4201 - 100 = 4101.
-		/// </summary>
-		RecoverDiscount = 4201 - 100,
+		RecoverDiscount = 4101,
 	}
 
 	/// <summary>
