@@ -15,12 +15,4 @@ public static class BehaviourExtensions
             behaviour.enabled = enable;
         }
     }
-
-    /// <summary>
-    /// The same as SetEnableCheck, under the second spelling some callers use.
-    /// </summary>
-    public static void SetEnebleCheck(this Behaviour behaviour, bool enable)
-    {
-        behaviour.SetEnableCheck(enable);
-    }
 }

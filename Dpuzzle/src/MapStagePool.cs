@@ -21,11 +21,11 @@ public class MapStagePool
         // to ten.
         if (this.stageIcons.Length > 0)
         {
-            StageIcon comp = this.stageIcons[0].GetComponent<StageIcon>();
-            var materialLength = comp.MaterialLength;
+            StageIcon firstIcon = this.stageIcons[0].GetComponent<StageIcon>();
+            var materialLength = firstIcon.MaterialLength;
             var materials = new Material[materialLength];
             for (int i = 0; i < materialLength; i++)
-                materials[i] = comp[i];
+                materials[i] = firstIcon[i];
             // Every icon after the first destroys its own materials and takes the first icon's, so
             // all icons share one set and a change to one shows on all.
             for (int i = 1; i < this.stageIcons.Length; i++)
@@ -90,8 +90,7 @@ public class MapStagePool
         for (int i = 0; i < count; i++)
         {
             // Dots are not deactivated here as icons are; HideStageDots hides them.
-            GameObject go = Dpuzzle.Utility.InstantiateGameObject(resource, parent, false);
-            this.stageDots[i] = go;
+            this.stageDots[i] = Dpuzzle.Utility.InstantiateGameObject(resource, parent, false);
         }
     }
 
@@ -125,8 +124,7 @@ public class MapStagePool
             }
             else
             {
-                GameObject go = Dpuzzle.Utility.InstantiateGameObject(this.dotResource, this.dotParent, false);
-                newGameObjects[i] = go;
+                newGameObjects[i] = Dpuzzle.Utility.InstantiateGameObject(this.dotResource, this.dotParent, false);
             }
         }
         this.stageDots = newGameObjects;

@@ -303,7 +303,7 @@ public class MissionItem : MonoBehaviour
 			// invokes this, so the received background is not applied then.
 			if (getRewardBackGround != null && mission.State == MissionState.Received)
 			{
-				glayFadeImage.SetEnebleCheck(false);
+				glayFadeImage.SetEnableCheck(false);
 				backgroundImage.sprite = getRewardBackGround;
 			}
 		});
@@ -314,13 +314,13 @@ public class MissionItem : MonoBehaviour
 		// Reset on every Set because SetEventUI narrows the width, and this item may be reused for
 		// another mission.
 		missionText.rectTransform.SetSizeDeltaX(MissionTextWidth);
-		clearImage.SetEnebleCheck(mission.State != MissionState.NotAchieved);
+		clearImage.SetEnableCheck(mission.State != MissionState.NotAchieved);
 		// The receive button appears only when the mission is Achieved and not yet expired.
 		receiveButtonObject.SetActiveCheck(State == MissionState.Achieved && !mission.IsExpire());
 		// The grey fade is the received look only when no dedicated received background sprite was
 		// given.
-		glayFadeImage.SetEnebleCheck(getRewardBackGround == null && mission.State == MissionState.Received);
-		getImage.SetEnebleCheck(mission.State == MissionState.Received);
+		glayFadeImage.SetEnableCheck(getRewardBackGround == null && mission.State == MissionState.Received);
+		getImage.SetEnableCheck(mission.State == MissionState.Received);
 		guageObject.SetActiveCheck(State == MissionState.NotAchieved);
 
 		if (State == MissionState.Achieved)
@@ -371,7 +371,7 @@ public class MissionItem : MonoBehaviour
 		{
 			receiveButtonObject.SetActiveCheck(false);
 			rewardRoot.gameObject.SetActiveCheck(false);
-			getImage.SetEnebleCheck(false);
+			getImage.SetEnableCheck(false);
 			cupPointObj.SetActiveCheck(true);
 			// For example, an amount of 30 shows "+30".
 			cupPointText.text = string.Format("+{0}", mission.RewardItem.Amount);
@@ -395,9 +395,9 @@ public class MissionItem : MonoBehaviour
 		}
 		else
 		{
-			this.glayFadeImage.SetEnebleCheck(this.mission.State == MissionState.Received);
+			this.glayFadeImage.SetEnableCheck(this.mission.State == MissionState.Received);
 		}
-		this.getImage.SetEnebleCheck(this.mission.State == MissionState.Received);
+		this.getImage.SetEnableCheck(this.mission.State == MissionState.Received);
 		completeRewardRoot.SetActiveCheck(mission.IsDailyCompleteMission && mission.State != MissionState.Received);
 			
 		if (State == MissionState.Achieved)
@@ -503,8 +503,8 @@ public class MissionItem : MonoBehaviour
 		{
 			// Reached only with a non-empty path. The lowered path needs at least four '_' parts
 			// or the index throws. "event_a_b_c" gives "event_mission_get_c".
-			string[] tmpPath = path.ToLower().Split('_');
-			string getPath = string.Format("event_mission_get_{0}", tmpPath[3]);
+			string[] pathParts = path.ToLower().Split('_');
+			string getPath = string.Format("event_mission_get_{0}", pathParts[3]);
 
 			AssetBundleLoader.I.Load<Sprite>(getPath,
 				(sprite) =>
@@ -628,11 +628,10 @@ public class MissionItem : MonoBehaviour
 	/// <param name="onRemoveCompleted">完了時に実行されるイベント</param>
 	public void PlayRemoveAnimation(Action onRemoveCompleted)
 	{
-		// sequenceSetY is used as a time in seconds. Phase one lasts 0.25s and phase two 0.5 *
-		// 0.75 = 0.375s, for 0.625s in total. The tween id is the GameObject name, which items
-		// with the same name share.
-		float sequenceSetY = 0.25f;
-		float sequenceEndY = Duration * (1 - sequenceSetY);
+		// Phase one lasts 0.25s and phase two 0.5 * 0.75 = 0.375s, for 0.625s in total. The tween
+		// id is the GameObject name, which items with the same name share.
+		float firstPhaseTime = 0.25f;
+		float secondPhaseTime = Duration * (1 - firstPhaseTime);
 		// --- Tween（グローバル）の設定
 		var seq = DOTween.Sequence().SetId(gameObject.name).SetRecyclable()
 
@@ -641,12 +640,12 @@ public class MissionItem : MonoBehaviour
 				/* 挿入する位置 */
 				0,
 				/* アニメーションさせたいパラメーター */
-				rootRectTransform.DOScaleY(/* スケール量 */yScaleMoveLeft, /* 所要時間 */sequenceSetY).SetEase(Ease.InCirc)
+				rootRectTransform.DOScaleY(/* スケール量 */yScaleMoveLeft, /* 所要時間 */firstPhaseTime).SetEase(Ease.InCirc)
 			)
 			.Insert(
-				/* 挿入する位置 */sequenceSetY,
+				/* 挿入する位置 */firstPhaseTime,
 				/* アニメーションさせたいパラメーター */
-				rootRectTransform.DOScaleY(/* スケール量 */1f, /* 所要時間 */sequenceEndY).SetEase(Ease.OutExpo)
+				rootRectTransform.DOScaleY(/* スケール量 */1f, /* 所要時間 */secondPhaseTime).SetEase(Ease.OutExpo)
 			)
 
 		// --- 伸び縮みのアニメーション X軸
@@ -654,19 +653,19 @@ public class MissionItem : MonoBehaviour
 				/* 挿入する位置 */
 				0,
 				/* アニメーションさせたいパラメーター */
-				rootRectTransform.DOScaleX(/* スケール量 */xScaleMoveLeft, /* 所要時間 */sequenceSetY).SetEase(Ease.InCirc)
+				rootRectTransform.DOScaleX(/* スケール量 */xScaleMoveLeft, /* 所要時間 */firstPhaseTime).SetEase(Ease.InCirc)
 			)
 			.Insert(
-				/* 挿入する位置 */sequenceSetY,
+				/* 挿入する位置 */firstPhaseTime,
 				/* アニメーションさせたいパラメーター */
-				rootRectTransform.DOScaleX(/* スケール量 */xScaleMoveRight, /* 所要時間 */sequenceEndY).SetEase(Ease.OutExpo)
+				rootRectTransform.DOScaleX(/* スケール量 */xScaleMoveRight, /* 所要時間 */secondPhaseTime).SetEase(Ease.OutExpo)
 			)
 
 		// --- 透明度アニメーション
 			.Insert(
-				/* 挿入する位置 */sequenceSetY,
+				/* 挿入する位置 */firstPhaseTime,
 				/* アニメーションさせたいパラメーター */
-				canvasGroup.DOFade(/* 透明度 */0f, /* 所要時間 */sequenceEndY).SetEase(Ease.InQuad)
+				canvasGroup.DOFade(/* 透明度 */0f, /* 所要時間 */secondPhaseTime).SetEase(Ease.InQuad)
 			)
 
 		// --- 移動アニメーション
@@ -674,13 +673,13 @@ public class MissionItem : MonoBehaviour
 				/* 挿入する位置 */
 				0,
 				/* アニメーションさせたいパラメーター */
-				rootRectTransform.DOAnchorPosX(/* 移動量 */MoveFrontX, /* 所要時間 */sequenceSetY)
+				rootRectTransform.DOAnchorPosX(/* 移動量 */MoveFrontX, /* 所要時間 */firstPhaseTime)
 				.SetEase(Ease.InCirc))
 
 			.Insert(
-				/* 挿入する位置 */sequenceSetY,
+				/* 挿入する位置 */firstPhaseTime,
 				/* アニメーションさせたいパラメーター */
-				rootRectTransform.DOAnchorPosX(/* 移動量 */MoveBackX, /* 所要時間 */sequenceEndY).SetEase(Ease.OutExpo))
+				rootRectTransform.DOAnchorPosX(/* 移動量 */MoveBackX, /* 所要時間 */secondPhaseTime).SetEase(Ease.OutExpo))
 
 			 // アニメーション完了時の処理を行う
 			.OnComplete(() =>
@@ -701,12 +700,12 @@ public class MissionItem : MonoBehaviour
 	/// <summary>
 	/// 受取ボタンの有効無効
 	/// </summary>
-	public void SetButtonInteractable(bool enabled)
+	public void SetButtonInteractable(bool interactable)
 	{
 		// FotterバナーのPrefabを利用しているため、端末幅が広い場合で親が非表示になっていると
 		// alpha値が0の状態で表示されているので、表示前に1に設定する
 		canvasGroup.alpha = 1;
 		// Alpha is reset first because it may still be 0 from the wide-screen handling.
-		receiveButton.interactable = enabled;
+		receiveButton.interactable = interactable;
 	}
 }

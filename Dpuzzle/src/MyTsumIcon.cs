@@ -61,7 +61,7 @@ public class MyTsumIcon : MonoBehaviour
 		// Unity's null check also covers a destroyed component, since the registered event can
 		// outlive this object.
 		if (iconImage == null) return;
-		iconImage.SetEnebleCheck(true);
+		iconImage.SetEnableCheck(true);
 		iconImage.sprite = sprite;
 	}
 

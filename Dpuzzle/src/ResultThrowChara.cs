@@ -146,20 +146,20 @@ public class ResultThrowChara : MonoBehaviour
 	/// <summary>
 	/// 物を投げる処理
 	/// </summary>
-	public void Throw(int elem, Vector3 targetPos, Transform newParent, System.Action onComplete)
+	public void Throw(int index, Vector3 targetPos, Transform newParent, System.Action onComplete)
 	{
 		// Reparented first so that targetPos is in newParent's local space.
-		haveObj[elem].transform.parent = newParent;
+		haveObj[index].transform.parent = newParent;
 
 		// Moves for 0.5s after a 0.25s delay. onComplete must not be null, and it runs before the
 		// object hides, so IsCompleteThrow is still false inside it.
-		haveObj[elem].transform.DOLocalMove(targetPos, .5f).OnComplete(() => {
+		haveObj[index].transform.DOLocalMove(targetPos, .5f).OnComplete(() => {
 			onComplete();
-			haveObj[elem].SetActive(false);
+			haveObj[index].SetActive(false);
 		}).SetDelay(.25f);
 
-		if (elem < innerEffectObj.Count)
-			innerEffectObj[elem].gameObject.SetActive(true);
+		if (index < innerEffectObj.Count)
+			innerEffectObj[index].gameObject.SetActive(true);
 	}
 
 	/// <summary>

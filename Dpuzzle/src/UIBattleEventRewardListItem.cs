@@ -20,22 +20,22 @@ public class UIBattleEventRewardListItem : MonoBehaviour
     [Header("下側")]
     [SerializeField] private RectTransform underLine = default;
 
-    private int leagueIndex = -1;
+    private int rowIndex = -1;
     private ItemIcon[] rewardsPool = null;
 
     public bool Setup(EventRewardsExpandData<Dpuzzle.Net.BattleEventLeague> leagueExpandData)
     {
         // Returns false without touching the view when the same expanded entry is set again, so a
         // reused row only rebuilds when its index changes.
-        if (leagueIndex == leagueExpandData.index)
+        if (rowIndex == leagueExpandData.index)
         {
             return false;
         }
 
-        leagueIndex = leagueExpandData.index;
+        rowIndex = leagueExpandData.index;
 
-        getFadeImage.SetEnebleCheck(leagueExpandData.originData != null && leagueExpandData.originData.IsReceivedReward);
-        getIconImage.SetEnebleCheck(leagueExpandData.originData != null && leagueExpandData.originData.IsReceivedReward);
+        getFadeImage.SetEnableCheck(leagueExpandData.originData != null && leagueExpandData.originData.IsReceivedReward);
+        getIconImage.SetEnableCheck(leagueExpandData.originData != null && leagueExpandData.originData.IsReceivedReward);
 
         if (getFadeImage.enabled)
         {
@@ -124,8 +124,8 @@ public class UIBattleEventRewardListItem : MonoBehaviour
     {
         // Hidden until the load finishes, so the previous league's sprites never show on a reused
         // row.
-        gradeIconImage.SetEnebleCheck(false);
-        leagueIconImage.SetEnebleCheck(false);
+        gradeIconImage.SetEnableCheck(false);
+        leagueIconImage.SetEnableCheck(false);
         if (league == null)
         {
             this.gradeIconImage.sprite = null;
@@ -159,8 +159,8 @@ public class UIBattleEventRewardListItem : MonoBehaviour
 
                 this.gradeIconImage.sprite = gradeIconSprite;
                 this.leagueIconImage.sprite = leagueIconSprite;
-                gradeIconImage.SetEnebleCheck(true);
-                leagueIconImage.SetEnebleCheck(true);
+                gradeIconImage.SetEnableCheck(true);
+                leagueIconImage.SetEnableCheck(true);
             });
     }
 

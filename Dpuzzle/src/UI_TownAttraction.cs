@@ -27,12 +27,11 @@ public class UI_TownAttraction : UI_TownBuildingInfoBase
 	{
 		base.SetUp();
 		// The guide id is drawn larger and coloured inside the GUIDE_VOL message.
-		string arg = string.Format(
+		string guideIdText = string.Format(
 			"<size=36><color={0}>{1}</color></size>", "#193da5",
 			GlobalDataManager.I.AttractionSaveData.LastGuideId);
 
-		string text = string.Format("{0} {1}", Singleton<Dpuzzle.MessageManager>.I.GetMessage(Dpuzzle.Message.GUIDE_MAP), string.Format(Singleton<Dpuzzle.MessageManager>.I.GetMessage(Dpuzzle.Message.GUIDE_VOL), arg));
-		volText.text = text;
+		volText.text = string.Format("{0} {1}", Singleton<Dpuzzle.MessageManager>.I.GetMessage(Dpuzzle.Message.GUIDE_MAP), string.Format(Singleton<Dpuzzle.MessageManager>.I.GetMessage(Dpuzzle.Message.GUIDE_VOL), guideIdText));
 
 		// Hidden until the sprite loads. On a load error it stays hidden and the error is only
 		// logged.
