@@ -26,8 +26,7 @@ public class UIBingoEventNextReward : MonoBehaviour {
     /// </summary>
     public void Set(BingoEventReward nextReward, int currentCompleteCount, int maxCompleteCount, bool isEventFinished) {
         // XX/XXX枚完成
-        var description = string.Format(Singleton<MessageManager>.I.GetMessage(Message.BINGO_COMPLETE_DESCRIPTION), currentCompleteCount, maxCompleteCount);
-        currentCompleteText.text = description;
+        currentCompleteText.text = string.Format(Singleton<MessageManager>.I.GetMessage(Message.BINGO_COMPLETE_DESCRIPTION), currentCompleteCount, maxCompleteCount);
 
         // 是否活動已經完成
         if (isEventFinished) {

@@ -71,8 +71,8 @@ public class UIBingoEventRewardDialog : DialogBase {
 
     // 開啟賓果報酬視窗
     public void OpenRewardDialog(BingoEventReward[] rewards, int lineClearCount, int completeCount) {
-        tabUIs[0].SetCurrentAchievedCount(lineClearCount);
-        tabUIs[1].SetCurrentAchievedCount(completeCount);
+        tabUIs[(int)RewardTabType.Bingo].SetCurrentAchievedCount(lineClearCount);
+        tabUIs[(int)RewardTabType.Complete].SetCurrentAchievedCount(completeCount);
 
         // 兩個報酬獎勵
         lineClearRewards = Array.FindAll(rewards, reward => reward.Type == BingoEventRewardType.LineCount);
@@ -96,12 +96,10 @@ public class UIBingoEventRewardDialog : DialogBase {
 
     // 初始化ScrollView
     private void InitilizeScrollView() {
-        var rewardCount = currentRewards.Length;
-        scrollView.Init(rewardCount, UpdateListView);
+        scrollView.Init(currentRewards.Length, UpdateListView);
 
         // 把捲軸移到未完成任務前一個項目
-        var content = Mathf.Max(0, FindNotAchievdRewardFirstIndex() - 1);
-        scrollView.SetContentPositionByIndex(content, 0f, 0f);
+        scrollView.SetContentPositionByIndex(Mathf.Max(0, FindNotAchievdRewardFirstIndex() - 1), 0f, 0f);
     }
 
     // ScrollView列表設定
@@ -114,8 +112,7 @@ public class UIBingoEventRewardDialog : DialogBase {
     private int FindNotAchievdRewardFirstIndex() {
         var index = Array.FindIndex(currentRewards, reward => !reward.IsAchieved);
         // FindIndex gives -1 when every reward is achieved; clamping to 0 scrolls to the top.
-        index = Mathf.Max(0, index);
-        return index;
+        return Mathf.Max(0, index);
     }
 
     // 切換分頁狀態

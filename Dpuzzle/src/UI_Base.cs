@@ -13,7 +13,7 @@ public class UI_Base : MonoBehaviour
         Closing,
     }
 
-    private const uint CloseSE = 18u;
+    protected const uint CloseSE = 18u;
 
     [SerializeField]
     protected GameObject window;

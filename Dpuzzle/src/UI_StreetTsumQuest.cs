@@ -197,8 +197,7 @@ public class UI_StreetTsumQuest : UI_TownTsumQuestBase
 					buildingList.gameObject.SetActiveCheck(true);
 					buildingList.ResetListIndex();
 					// The list is sized by the number of buildings already built.
-					int num = Singleton<GlobalDataManager>.I.Data.UserBuilding.GetBuildBuildings().Length;
-					SetUpShopBuildingList(num, null);
+					SetUpShopBuildingList(Singleton<GlobalDataManager>.I.Data.UserBuilding.GetBuildBuildings().Length, null);
 					coinCanvas.enabled = true;
 					coinRoot.SetActiveCheck(true);
 					onComplete.InvokeIfNotNull();
@@ -212,7 +211,7 @@ public class UI_StreetTsumQuest : UI_TownTsumQuestBase
 
 	public void OnBack()
 	{
-		PlayCloseSE(18u);
+		PlayCloseSE(CloseSE);
 		OnBack(null);
 	}
 
@@ -243,9 +242,8 @@ public class UI_StreetTsumQuest : UI_TownTsumQuestBase
 
 	protected override void ComfirmedExecute(Action onExecute)
 	{
-		Dpuzzle.Net.UserChara userChara = Singleton<GlobalDataManager>.I.Data.UserChara.Get(tsum.CharaId);
 		// A max-level chara needs a Yes first. No only plays the close sound.
-		if (userChara.IsLevelMax)
+		if (Singleton<GlobalDataManager>.I.Data.UserChara.Get(tsum.CharaId).IsLevelMax)
 		{
 			Brarovik.Singleton<CommonUIManager>.I.OpenDialog(Dialog.ButtonType.YesNo, string.Empty, Singleton<Dpuzzle.MessageManager>.I.GetMessage(Dpuzzle.Message.TOWN_TSUM_QUEST_LEVEL_MAX), delegate(Dialog.Result res)
 			{
@@ -255,7 +253,7 @@ public class UI_StreetTsumQuest : UI_TownTsumQuestBase
 				}
 				else
 				{
-					PlayCloseSE(18u);
+					PlayCloseSE(CloseSE);
 				}
 			}, null, null, null, null, null);
 		}
@@ -317,7 +315,7 @@ public class UI_StreetTsumQuest : UI_TownTsumQuestBase
 			// Counts the quest params (up to three, 0 meaning unused) that match any of the
 			// building's three categories. Each param counts at most once, so the result is 0 to
 			// 3.
-			int num = 0;
+			int matchCount = 0;
 
 			if (quest.QuestParam1 > 0)
 			{
@@ -325,7 +323,7 @@ public class UI_StreetTsumQuest : UI_TownTsumQuestBase
 					quest.QuestParam1 == userBuilding.Category2.Id ||
 					quest.QuestParam1 == userBuilding.Category3.Id)
 				{
-					num++;
+					matchCount++;
 				}
 			}
 			if (quest.QuestParam2 > 0)
@@ -334,7 +332,7 @@ public class UI_StreetTsumQuest : UI_TownTsumQuestBase
 					quest.QuestParam2 == userBuilding.Category2.Id ||
 					quest.QuestParam2 == userBuilding.Category3.Id)
 				{
-					num++;
+					matchCount++;
 				}
 			}
 			if (quest.QuestParam3 > 0)
@@ -343,7 +341,7 @@ public class UI_StreetTsumQuest : UI_TownTsumQuestBase
 					quest.QuestParam3 == userBuilding.Category2.Id ||
 					quest.QuestParam3 == userBuilding.Category3.Id)
 				{
-					num++;
+					matchCount++;
 				}
 			}
 
@@ -353,7 +351,7 @@ public class UI_StreetTsumQuest : UI_TownTsumQuestBase
 			// below.
 			tsum.prevLevel = userChara.Level;
 			tsum.nextLevel = res.UserChara.Level;
-			tsum.matchPoint = num;
+			tsum.matchPoint = matchCount;
 
 			// 獲得した表情画像を取得するために、played_levelではなくnext_levelを使う
 			List<CharaModelFaceType> faceTypes = TsumPauseGetDialog.GetFaceTypes(userChara.CharaId, userChara.Level, res.UserChara.Level);
@@ -445,7 +443,7 @@ public class UI_StreetTsumQuest : UI_TownTsumQuestBase
 					}
 					else
 					{
-						PlayCloseSE(18u);
+						PlayCloseSE(CloseSE);
 					}
 				}, null, null, null, null, null);
 			}
@@ -455,7 +453,8 @@ public class UI_StreetTsumQuest : UI_TownTsumQuestBase
 
 	public void GoingOutFriend()
 	{
-		// Same closing sequence as CompletedClose, but the building list is left alone.
+		// Like CompletedClose, but the state is set to Closing first, and the building list, item
+		// detail, coins and cursor are left alone.
 		SetState(UI_Base.UIState.Closing);
 		tsum.DoGoingOutFriend();
 		this.tsumExpRoot.gameObject.SetActiveCheck(false);
@@ -480,9 +479,8 @@ public class UI_StreetTsumQuest : UI_TownTsumQuestBase
 		currentTsumQuestState = UI_StreetTsumQuest.State.None;
 		userChara = Singleton<GlobalDataManager>.I.Data.UserChara.Get(tsum.CharaId);
 		quest = userChara.CharaQuest;
-		int remainInterval = quest.RemainInterval;
 		// While waiting, the quest description is replaced by a countdown that Update refreshes.
-		if (remainInterval > 0)
+		if (quest.RemainInterval > 0)
 		{
 			this.isInterval = true;
 			this.intervalBaseText = string.Format(Singleton<Dpuzzle.MessageManager>.I.GetMessage(Dpuzzle.Message.TOWN_TSUM_QUEST_BUY_ITEM_SATISFACTION), tsum.Chara.Name);
@@ -492,20 +490,20 @@ public class UI_StreetTsumQuest : UI_TownTsumQuestBase
 		{
 			this.isInterval = false;
 			// Only positive params are real category ids.
-			List<int> list = new List<int>(3);
+			List<int> categoryIds = new List<int>(3);
 			if (quest.QuestParam1 > 0)
 			{
-				list.Add(quest.QuestParam1);
+				categoryIds.Add(quest.QuestParam1);
 			}
 			if (quest.QuestParam2 > 0)
 			{
-				list.Add(quest.QuestParam2);
+				categoryIds.Add(quest.QuestParam2);
 			}
 			if (quest.QuestParam3 > 0)
 			{
-				list.Add(quest.QuestParam3);
+				categoryIds.Add(quest.QuestParam3);
 			}
-			this.SetDescription(quest.Desc, list);
+			this.SetDescription(quest.Desc, categoryIds);
 		}
 		// Interval mode moves the title to make room for resetDesc.
 		title.rectTransform.SetAnchoredPositionY(isInterval ? IntervalTitlePositionY : DefaultTitlePositionY);
@@ -526,18 +524,18 @@ public class UI_StreetTsumQuest : UI_TownTsumQuestBase
 
 	private void UpdateIntervalTime()
 	{
-		string text = intervalBaseText;
+		string description = intervalBaseText;
 		int remainInterval = quest.RemainInterval;
-		string text2 = string.Empty;
+		string waitText = string.Empty;
 		// Whole minutes from 60 seconds up, seconds below that. Example: 125 s shows 2 minutes.
-		int num = remainInterval / 60;
-		if (num > 0)
+		int minutes = remainInterval / 60;
+		if (minutes > 0)
 		{
-			text2 = string.Format(Singleton<Dpuzzle.MessageManager>.I.GetMessage(Dpuzzle.Message.COMMON_TIME_MINUTE), num);
+			waitText = string.Format(Singleton<Dpuzzle.MessageManager>.I.GetMessage(Dpuzzle.Message.COMMON_TIME_MINUTE), minutes);
 		}
 		else if (remainInterval > 0)
 		{
-			text2 = string.Format(Singleton<Dpuzzle.MessageManager>.I.GetMessage(Dpuzzle.Message.COMMON_TIME_SECOND), remainInterval);
+			waitText = string.Format(Singleton<Dpuzzle.MessageManager>.I.GetMessage(Dpuzzle.Message.COMMON_TIME_SECOND), remainInterval);
 		}
 		else
 		{
@@ -545,10 +543,10 @@ public class UI_StreetTsumQuest : UI_TownTsumQuestBase
 			SetQuestInfo();
 			return;
 		}
-		text2 = string.Format(Singleton<Dpuzzle.MessageManager>.I.GetMessage(Dpuzzle.Message.TOWN_TSUM_QUEST_BUY_ITEM_WAIT), text2);
+		waitText = string.Format(Singleton<Dpuzzle.MessageManager>.I.GetMessage(Dpuzzle.Message.TOWN_TSUM_QUEST_BUY_ITEM_WAIT), waitText);
 		// The wait part is drawn smaller through rich text.
-		text = string.Format("{0}<size=22>{1}</size>", text, text2);
-		SetDescription(text);
+		description = string.Format("{0}<size=22>{1}</size>", description, waitText);
+		SetDescription(description);
 	}
 
 	protected override void Update()
