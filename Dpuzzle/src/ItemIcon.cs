@@ -32,7 +32,7 @@ public class ItemIcon : MonoBehaviour
     private string requestIconName;
 
     /// <summary>
-    /// Makes an icon under the parent, with the objects its prefab holds.
+    /// Makes an icon under the parent, with its icon image and amount text.
     /// </summary>
     public static ItemIcon Create(Transform parent)
     {

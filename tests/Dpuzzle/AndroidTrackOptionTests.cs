@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Dpuzzle
 {
-    /// <summary>J24: the tracking option built on the Java co.cyberz.fox.FoxTrackOption.</summary>
+    /// <summary>The tracking option built on the Java co.cyberz.fox.FoxTrackOption.</summary>
     public class AndroidTrackOptionTests
     {
         static readonly AndroidJavaClass Native = new AndroidJavaClass("co.cyberz.fox.Tracking");

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests.Dpuzzle
 {
-    /// <summary>J32-J36: the bingo card, next reward and reward dialog, the battle reward list and the treasure list.</summary>
+    /// <summary>The bingo card, next reward and reward dialog, the battle reward list and the treasure list.</summary>
     public class EventRewardUITests
     {
         public EventRewardUITests()

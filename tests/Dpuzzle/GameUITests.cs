@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.Dpuzzle
 {
-    /// <summary>J26-J31: the mission button, the footer icon, the friend sort button, the map pool and the result screen.</summary>
+    /// <summary>The mission button, the footer icon, the friend sort button, the map pool and the result screen.</summary>
     public class GameUITests
     {
         public GameUITests()

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.Dpuzzle
 {
-    /// <summary>J25: a mission row of the missions dialog.</summary>
+    /// <summary>A mission row of the missions dialog.</summary>
     public class MissionItemTests
     {
         public MissionItemTests()

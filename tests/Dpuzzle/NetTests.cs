@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests.Dpuzzle
 {
-    /// <summary>J20: api calls through NetworkManager, answered by the game server stand-in.</summary>
+    /// <summary>Api calls through NetworkManager, answered by the game server stand-in.</summary>
     public class NetworkTests : IDisposable
     {
         readonly GameServer server = new GameServer();
@@ -111,7 +111,7 @@ namespace Tests.Dpuzzle
         }
     }
 
-    /// <summary>J21: the daily ranking summary.</summary>
+    /// <summary>The daily ranking summary.</summary>
     public class DailyRankingEventTopTests
     {
         static DailyRankingEventTop Top(int dailyEventId, params int[] borders)

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests.Dpuzzle
 {
-    /// <summary>J23: which charas, items and gimmicks a physics condition takes in.</summary>
+    /// <summary>Which charas, items and gimmicks a physics condition takes in.</summary>
     public class PhysicsObjectConditionTests
     {
         readonly BubbleChara chara5, chara6;

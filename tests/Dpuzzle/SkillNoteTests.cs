@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.Dpuzzle
 {
-    /// <summary>J22: notes read as the game reads them, decoded and played on a player.</summary>
+    /// <summary>Notes read as the game reads them, decoded and played on a player.</summary>
     public class SkillNoteTests
     {
         /// <summary>A player that records each handler call.</summary>

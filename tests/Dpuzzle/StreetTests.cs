@@ -12,7 +12,7 @@ using TutorialManager = Dpuzzle.TutorialManager;
 
 namespace Tests.Dpuzzle
 {
-    /// <summary>J37-J38: the street quest window and the town attraction panel.</summary>
+    /// <summary>The street quest window and the town attraction panel.</summary>
     public class StreetTests : IDisposable
     {
         readonly GameServer server = new GameServer();

@@ -6,8 +6,7 @@ namespace Dpuzzle
 {
     /// <summary>
     /// The tutorial's progress as the server counts it in steps. A part plays once, when the step
-    /// is the one that calls for it; the parts' own guides are not in this build, so playing one
-    /// records it in Played.
+    /// is the one that calls for it, and playing one records it in Played.
     /// </summary>
     public class TutorialManager : Singleton<TutorialManager>
     {

@@ -42,8 +42,7 @@ namespace Dpuzzle.InGame
         private AudioData breakSE;
 
         /// <summary>
-        /// Designer-set flag for hard blocks. NoMatchShotHitSE below exposes the noMatchHitSE field
-        /// under a different name, so search for both when renaming.
+        /// Designer-set flag for hard blocks.
         /// </summary>
         public bool IsHard => isHard;
         

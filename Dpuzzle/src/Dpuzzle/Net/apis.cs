@@ -11,7 +11,7 @@ namespace Dpuzzle.Net {
     public class CollectionRoomTopApi : Brarovik.Net.Api<CollectionRoomTopRequest, CollectionRoomTopResponse, Error>
     {
         /// <summary>
-        /// The six assignments below are the only place the endpoint is described. Method, path,
+        /// The assignments below are the only place the endpoint is described. Method, path,
         /// request type and flags all come from this constructor.
         /// </summary>
         public CollectionRoomTopApi() : base()
